@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Talrelor.DALLENOR;
-using Talrelor.DALLENOR.Consoles;
-using Talrelor.DALLENOR.Consoles.Forms;
 
 namespace Talrelor.DALLENOR
 {
@@ -73,8 +71,8 @@ namespace Talrelor.DALLENOR
 			// label1
 			// 
 			this.label1.BackColor = System.Drawing.Color.FromArgb(((byte)(226)), ((byte)(234)), ((byte)(243)));
-			this.label1.ConsoleBackStyle = Talrelor.DALLENOR.Consoles.BackgroundStyleType.PanelColor;
-			this.label1.ConsoleFontStyle = Talrelor.DALLENOR.Consoles.FontStyleType.ControlPanelStatus;
+			this.label1.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.PanelColor;
+			this.label1.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ControlPanelStatus;
 			this.label1.DecimalPlaces = -1;
 			this.label1.Exclusive = false;
 			this.label1.Font = new System.Drawing.Font("Tahoma", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Regular | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -82,7 +80,7 @@ namespace Talrelor.DALLENOR
 			this.label1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			resources.ApplyResources(this.label1, "label1");
 			this.label1.Name = "label1";
-			this.label1.NumericFormat = Talrelor.DALLENOR.Consoles.ConsoleLabel.NumericFormatEnum.FixedPoint;
+			this.label1.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.FixedPoint;
 			this.label1.Offline = false;
 			this.label1.TabIndex = 1;
 			this.label1.WordWrap = true;
@@ -91,8 +89,8 @@ namespace Talrelor.DALLENOR
 			// 
 			this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.okButton.BackColor = System.Drawing.Color.White;
-			this.okButton.ConsoleBackStyle = Talrelor.DALLENOR.Consoles.BackgroundStyleType.ControlColor;
-			this.okButton.ConsoleFontStyle = Talrelor.DALLENOR.Consoles.FontStyleType.System;
+			this.okButton.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
+			this.okButton.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.System;
 			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.okButton.Exclusive = false;
 			this.okButton.FlatStyle = System.Windows.Forms.FlatStyle.System;

@@ -50,8 +50,8 @@ namespace Talrelor.DALLENOR
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
 
-			// Retrieve the entry assembly directory
-			Assembly entry = Assembly.GetEntryAssembly();
+			// Retrieve the entry assembly directory; a host with none, such as a test runner, gives this one
+			Assembly entry = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
 			String directory = Path.GetDirectoryName(entry.Location);
 
 			String filename = directory + "\\" + MainForm.INSTRUMENTS_FILENAME;

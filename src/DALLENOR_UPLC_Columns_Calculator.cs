@@ -3,10 +3,6 @@ using System.Resources;
 using System.Windows.Forms;
 
 using Talrelor.DALLENOR;
-using Talrelor.DALLENOR.Validation;
-using Talrelor.DALLENOR.Factory;
-using Talrelor.DALLENOR.Consoles;
-using Talrelor.DALLENOR.Consoles.Forms;
 using Talrelor.DALLENOR.Printing;
 
 namespace Talrelor.DALLENOR
@@ -240,8 +236,8 @@ namespace Talrelor.DALLENOR
 			// label1
 			// 
 			this.label1.BackColor = System.Drawing.Color.FromArgb(((byte)(226)), ((byte)(234)), ((byte)(243)));
-			this.label1.ConsoleBackStyle = Talrelor.DALLENOR.Consoles.BackgroundStyleType.PanelColor;
-			this.label1.ConsoleFontStyle = Talrelor.DALLENOR.Consoles.FontStyleType.ControlPanelStatus;
+			this.label1.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.PanelColor;
+			this.label1.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ControlPanelStatus;
 			this.label1.DecimalPlaces = -1;
 			this.label1.Exclusive = false;
 			this.label1.Font = new System.Drawing.Font("Tahoma", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Regular | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -249,7 +245,7 @@ namespace Talrelor.DALLENOR
 			this.label1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			resources.ApplyResources(this.label1, "label1");
 			this.label1.Name = "label1";
-			this.label1.NumericFormat = Talrelor.DALLENOR.Consoles.ConsoleLabel.NumericFormatEnum.FixedPoint;
+			this.label1.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.FixedPoint;
 			this.label1.Offline = false;
 			this.label1.TabIndex = 1;
 			this.label1.WordWrap = false;
@@ -258,8 +254,8 @@ namespace Talrelor.DALLENOR
 			// 
 			this.okButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.okButton.BackColor = System.Drawing.Color.White;
-			this.okButton.ConsoleBackStyle = Talrelor.DALLENOR.Consoles.BackgroundStyleType.ControlColor;
-			this.okButton.ConsoleFontStyle = Talrelor.DALLENOR.Consoles.FontStyleType.System;
+			this.okButton.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
+			this.okButton.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.System;
 			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.okButton.Exclusive = false;
 			this.okButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -279,8 +275,8 @@ namespace Talrelor.DALLENOR
 			// 
 			this.cancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.cancelButton.BackColor = System.Drawing.Color.White;
-			this.cancelButton.ConsoleBackStyle = Talrelor.DALLENOR.Consoles.BackgroundStyleType.ControlColor;
-			this.cancelButton.ConsoleFontStyle = Talrelor.DALLENOR.Consoles.FontStyleType.System;
+			this.cancelButton.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
+			this.cancelButton.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.System;
 			this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cancelButton.Exclusive = false;
 			this.cancelButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -299,8 +295,8 @@ namespace Talrelor.DALLENOR
 			// consoleLabel1
 			// 
 			this.consoleLabel1.BackColor = System.Drawing.Color.FromArgb(((byte)(226)), ((byte)(234)), ((byte)(243)));
-			this.consoleLabel1.ConsoleBackStyle = Talrelor.DALLENOR.Consoles.BackgroundStyleType.PanelColor;
-			this.consoleLabel1.ConsoleFontStyle = Talrelor.DALLENOR.Consoles.FontStyleType.ControlPanelStatus;
+			this.consoleLabel1.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.PanelColor;
+			this.consoleLabel1.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ControlPanelStatus;
 			this.consoleLabel1.DecimalPlaces = -1;
 			this.consoleLabel1.Exclusive = false;
 			this.consoleLabel1.Font = new System.Drawing.Font("Tahoma", 8.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Regular | System.Drawing.FontStyle.Bold))), System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
@@ -308,7 +304,7 @@ namespace Talrelor.DALLENOR
 			this.consoleLabel1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			resources.ApplyResources(this.consoleLabel1, "consoleLabel1");
 			this.consoleLabel1.Name = "consoleLabel1";
-			this.consoleLabel1.NumericFormat = Talrelor.DALLENOR.Consoles.ConsoleLabel.NumericFormatEnum.FixedPoint;
+			this.consoleLabel1.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.FixedPoint;
 			this.consoleLabel1.Offline = false;
 			this.consoleLabel1.TabIndex = 8;
 			this.consoleLabel1.WordWrap = false;
@@ -317,8 +313,8 @@ namespace Talrelor.DALLENOR
 			// 
 			this.noButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
 			this.noButton.BackColor = System.Drawing.Color.White;
-			this.noButton.ConsoleBackStyle = Talrelor.DALLENOR.Consoles.BackgroundStyleType.ControlColor;
-			this.noButton.ConsoleFontStyle = Talrelor.DALLENOR.Consoles.FontStyleType.System;
+			this.noButton.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
+			this.noButton.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.System;
 			this.noButton.Exclusive = false;
 			this.noButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.noButton.ForeColor = System.Drawing.Color.Black;

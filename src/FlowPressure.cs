@@ -14,9 +14,9 @@ namespace Talrelor.DALLENOR
 		public FlowPressure(double hiMaxP, double hiMaxF, double loMaxP, double loMaxF)
 		{
 			this.HiMaxPressureBar = hiMaxP;
-			this.HiMaxPressureFlowRateLimit = loMaxF;
+			this.HiMaxPressureFlowRateLimit = hiMaxF;
 			this.LoMaxPressureBar = loMaxP;
-			this.LoMaxPressureFlowRateLimit = hiMaxF;
+			this.LoMaxPressureFlowRateLimit = loMaxF;
 			// Equal flow limits make this a zero divide, giving infinity or NaN rather than an
 			// exception. For example, 1000 bar at flow limit 1 and 600 bar at flow limit 2 give a
 			// slope of -400.
@@ -39,7 +39,7 @@ namespace Talrelor.DALLENOR
 				return 0.0;
 				
 			double a = this.HiMaxPressureBar;
-			if (flowRate > this.LoMaxPressureFlowRateLimit)
+			if (flowRate > this.HiMaxPressureFlowRateLimit)
 				a = this.slope * flowRate + this.intercept;
 			return a;
 		}

@@ -1,4 +1,4 @@
-using Distinction.Printing;
+using Talrelor.DALLENOR.Printing;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
