@@ -1589,7 +1589,8 @@ namespace Talrelor.DALLENOR
             }
             else
             {
-                e.SubItem.ForeColor = Color.Navy;
+                if (e.SubItem.ForeColor != Color.Navy)
+                    e.SubItem.ForeColor = Color.Navy;
                 e.DrawDefault = true;
             }
         }

@@ -93,7 +93,8 @@ namespace Talrelor.DALLENOR
         {
             try
             {
-                mf.calc.InitializeISOVariables();
+                if (!mf.calc.InitializeISOVariables())
+                    return false;
                 // Only InitialParams is cleared here; the other lists are appended to.
                 isoResults.InitialParams.Clear();
                 isoResults.InitialParams.Add(mf.calc.O);
@@ -255,13 +256,13 @@ namespace Talrelor.DALLENOR
             // First pass: the largest plate count among the selected columns. Second pass: every
             // selected column, plus unselected ones that beat that maximum when
             // DisplayAdditionalOptimizedColumns is set. With no selected column, maxp stays 0 and
-            // any positive Pc qualifies.
+            // any positive plate count qualifies.
             double maxp = 0.0;
             foreach (CalcSysParams csp in sp)
             {
                 if (mf.SelectedColumns.Contains(csp.Column))
                 {   // first find the largest
-                    if (csp.Pc > maxp) maxp = csp.Pc;
+                    if (csp.Plates > maxp) maxp = csp.Plates;
                 }
             }
             foreach (CalcSysParams csp in sp)
@@ -270,7 +271,7 @@ namespace Talrelor.DALLENOR
                 {
                     AddMPItem(csp);
                 }
-                else if (mf.DisplayAdditionalOptimizedColumns && csp.Pc > maxp)
+                else if (mf.DisplayAdditionalOptimizedColumns && csp.Plates > maxp)
                 {
                     AddMPItem(csp);
                 }

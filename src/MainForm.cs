@@ -84,6 +84,9 @@ namespace Talrelor.DALLENOR
 
             calc = new Calculations(this);
             Calculations.PressureChanged += new EventHandler(Calculations_PressureChanged);
+            Disposed += new EventHandler(MainForm_Disposed);
+            InputGradient.DataSource = InputGradient.GradientDataSet;
+            InputGradient.DataMember = "GradientRow";
             InputGradient.OnDataModified = new dataModifiedHandler(InputGradient_OnDataModified);
 
             foreach (string id in InputSolventIds)
@@ -175,6 +178,7 @@ namespace Talrelor.DALLENOR
                 toPump.OutputMode = true;
                 toPump.SetFromXml(null);
                 HookPanel(toPump);
+                maxPressure = (uplc ? UPLCMaxPressurePsi : HPLCMaxPressurePsi) / Calculations.PressureFactor(Calculations.PressureUnit.psi);
             }
             // Re-applied so that the HPLC panel hides its dwell volume for toScale
             toPump.GradientMode = GradientMethod;
@@ -186,10 +190,7 @@ namespace Talrelor.DALLENOR
                 u.SetPumpType(outputPumpStyle);
                 if (u.uplcPumpType != null)
                     u.DwellVolume = u.uplcPumpType.dwellVolume;
-                maxPressure = UPLCMaxPressurePsi / Calculations.PressureFactor(Calculations.PressureUnit.psi);
             }
-            else
-                maxPressure = HPLCMaxPressurePsi / Calculations.PressureFactor(Calculations.PressureUnit.psi);
             ShowPressureUnits();
             cb_OutSolventC.Visible = cb_OutSolventD.Visible = lbl_OutSolventC.Visible = lbl_OutSolventD.Visible = quaternary;
         }
@@ -311,6 +312,11 @@ namespace Talrelor.DALLENOR
         private void Calculations_PressureChanged(object sender, EventArgs e)
         {
             ShowPressureUnits();
+        }
+
+        private void MainForm_Disposed(object sender, EventArgs e)
+        {
+            Calculations.PressureChanged -= new EventHandler(Calculations_PressureChanged);
         }
 
         private void ShowPressureUnits()

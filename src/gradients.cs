@@ -188,7 +188,6 @@ namespace Talrelor.DALLENOR
                     _StartLine = i;
                     _EndLine = i;
                     dblStartTime = thisGE.Time;
-                    isStartOfGradient = true;
                 }
                 else if (dblThisOrganic - dblLastOrganic > 0.1 || dblThisOrganic - dblLastOrganic < -0.1)
                 {

@@ -402,6 +402,52 @@ namespace Talrelor.DALLENOR
 			}
 		}
 
+		private GroupCollection groups;
+
+		/// <summary>
+		/// Mono gives a ListViewGroup read back from a .resx no item collection, and
+		/// ListView.Groups.AddRange throws on it; the groups are added as new copies instead.
+		/// </summary>
+		public new GroupCollection Groups
+		{
+			get { return groups ?? (groups = new GroupCollection(this)); }
+		}
+
+		public class GroupCollection
+		{
+			private readonly ListView owner;
+
+			internal GroupCollection(ListView owner)
+			{
+				this.owner = owner;
+			}
+
+			public ListViewGroup this[string key]
+			{
+				get { return owner.Groups[key]; }
+			}
+
+			public void AddRange(ListViewGroup[] groups)
+			{
+				foreach (ListViewGroup g in groups)
+				{
+					ListViewGroup copy = new ListViewGroup(g.Header, g.HeaderAlignment);
+					copy.Name = g.Name;
+					copy.Tag = g.Tag;
+					owner.Groups.Add(copy);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Headers are drawn as usual unless a handler draws them itself.
+		/// </summary>
+		protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
+		{
+			e.DrawDefault = true;
+			base.OnDrawColumnHeader(e);
+		}
+
 		public bool DefaultCustomDraw { get; set; }
 		public bool Exclusive { get; set; }
 		public bool FullyCustomHeader { get; set; }
