@@ -230,6 +230,20 @@ namespace Talrelor.DALLENOR
                 UpdateInputSegments();
         }
 
+        /// <summary>
+        /// Puts the rows in place of the table's; the new ones go in before the old ones go out,
+        /// since the bound grid misses a row added to an emptied table.
+        /// </summary>
+        private void SetGradientRows(List<object[]> rows)
+        {
+            DataTable t = InputGradient.GradientDataSet.Tables["GradientRow"];
+            int old = t.Rows.Count;
+            foreach (object[] r in rows)
+                t.Rows.Add(r);
+            for (int i = 0; i < old; i++)
+                t.Rows.RemoveAt(0);
+        }
+
         private void SetMethod(bool gradient)
         {
             gb_Isocratic.Visible = !gradient;
@@ -626,9 +640,9 @@ namespace Talrelor.DALLENOR
                 InputSolventBoxes[i].SelectedIndex = Math.Min(i, InputSolventIds.Length - 1);
                 OutputSolventBoxes[i].SelectedIndex = i == 3 ? 4 : i;
             }
-            DataTable t = InputGradient.GradientDataSet.Tables["GradientRow"];
-            t.Clear();
-            t.Rows.Add(new object[GradientGridView.MaxColumns] { 0.00, 1.00, 100.00, 0.00, 0.00, 0.00, 0.00, 6, 0.00, 0.00, false });
+            List<object[]> rows = new List<object[]>();
+            rows.Add(new object[GradientGridView.MaxColumns] { 0.00, 1.00, 100.00, 0.00, 0.00, 0.00, 0.00, 6, 0.00, 0.00, false });
+            SetGradientRows(rows);
             EnableGradientCompensation = false;
             ShowCompensation();
             ShowPressureUnits();
@@ -805,15 +819,16 @@ namespace Talrelor.DALLENOR
                     OutputSolventBoxes[i].SelectedIndex = Array.IndexOf(OutputSolventIds, outs[i].InnerText);
                 }
 
-                DataTable t = InputGradient.GradientDataSet.Tables["GradientRow"];
-                t.Clear();
+                DataColumnCollection columns = InputGradient.GradientDataSet.Tables["GradientRow"].Columns;
+                List<object[]> rows = new List<object[]>();
                 foreach (XmlNode r in table.SelectNodes("Row"))
                 {
-                    DataRow dr = t.NewRow();
-                    foreach (DataColumn c in t.Columns)
-                        dr[c] = Convert.ChangeType(r[c.ColumnName].InnerText, c.DataType, NumberFormatInfo.InvariantInfo);
-                    t.Rows.Add(dr);
+                    object[] values = new object[columns.Count];
+                    for (int c = 0; c < columns.Count; c++)
+                        values[c] = Convert.ChangeType(r[columns[c].ColumnName].InnerText, columns[c].DataType, NumberFormatInfo.InvariantInfo);
+                    rows.Add(values);
                 }
+                SetGradientRows(rows);
                 EnableGradientCompensation = bool.Parse(settings["GradientCompensation"].InnerText);
                 ShowCompensation();
                 ShowPressureUnits();
