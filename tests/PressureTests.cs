@@ -1,0 +1,54 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Talrelor.DALLENOR.Tests
+{
+	/// <summary>
+	/// Pressure units and the output system's pressure limit.
+	/// </summary>
+	public class PressureTests
+	{
+		[Fact]
+		public void UnitsReachTheResultsAndTheBoxLimitReachesTheEnvelope()
+		{
+			MainForm mf = MainWindowTests.Start();
+			try
+			{
+				MainWindowTests.Field<ToolStripMenuItem>(mf, "mi_bar").PerformClick();
+				Assert.Equal(Calculations.PressureUnit.bar, mf.calc.PressureUnits);
+				Assert.Equal("bar", mf.PressureUnits);
+				// The UPLC box shows its 15000 psi limit in bar
+				Assert.Equal(1034, mf.toPump.MaxPressure, 0);
+
+				// A lower limit typed into the box reaches the envelope when the box is left
+				mf.toPump.MaxPressure = 500;
+				typeof(UPLCControl).GetMethod("maxPressure_Leave", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(mf.toPump, new object[] { null, EventArgs.Empty });
+				Assert.Equal(500, mf.MaxPressure, 6);
+				Assert.Equal(500, mf.calc.Envelope.MaxPressure(0.6), 6);
+
+				MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
+				IsocraticResultsForm results = (IsocraticResultsForm)mf.ResultsForm;
+				ListView list = (ListView)typeof(IsocraticResultsForm).GetField("clv_Results", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(results);
+				Assert.Contains("bar", list.Columns[5].Text);
+				ListViewItem scaled = list.SelectedItems[0];
+				CalcSysParams s = (CalcSysParams)scaled.Tag;
+				Assert.Equal(string.Format("{0:0}", s.Pressure), scaled.SubItems[5].Text);
+				// About 8200 psi is over a 500 bar limit
+				Assert.True(s.Invalid);
+				results.Dispose();
+
+				// Back in psi, the box shows the same limit in psi
+				MainWindowTests.Field<ToolStripMenuItem>(mf, "mi_psi").PerformClick();
+				Assert.Equal(500 * 14.5037738, mf.toPump.MaxPressure, 0);
+				Assert.Equal(500, mf.MaxPressure, 6);
+			}
+			finally
+			{
+				mf.Dispose();
+			}
+		}
+	}
+}
