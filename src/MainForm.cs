@@ -69,6 +69,7 @@ namespace Talrelor.DALLENOR
 
         private double maxPressure;
         private string fileName = null;
+        private string startFile = null;
         private List<string> recentFiles = new List<string>();
         private readonly Point fromLocation = new Point(12, 112);
         private readonly Point toLocation = new Point(352, 112);
@@ -100,7 +101,18 @@ namespace Talrelor.DALLENOR
             SetDefaults();
             // args[0] is the program itself; a method file may follow it
             if (args != null && args.Length > 1)
-                OpenFile(args[1]);
+                startFile = args[1];
+        }
+
+        /// <summary>
+        /// The panels read only the boxes they show, so the file named at start opens once the
+        /// window shows.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (startFile != null)
+                OpenFile(startFile);
         }
 
         #region Modes and panels
