@@ -1073,7 +1073,26 @@ namespace Talrelor.DALLENOR
 		
 		private void clv_Results_MouseUp(object sender, MouseEventArgs e)
         {
-
+            // A right click on a result row offers its removal and the group's computed columns
+            // that are not shown.
+            ListViewItem lvi = clv_Results.GetItemAt(e.X, e.Y);
+            if (e.Button != MouseButtons.Right || lvi == null || lvi.Group.Name == "lvg_Initial")
+                return;
+            lvi.Selected = true;
+            lastSelectedGroup = lvi.Group;
+            ContextMenuStrip menu = new ContextMenuStrip();
+            components.Add(menu);
+            menu.Items.Add(Resources.GetString("mnu_RemoveColumn"), null, mi_RemoveColumn_Click).Enabled = lvi.Group.Items.Count > 1;
+            foreach (CalcSysParams s in lvi.Group.Tag as List<CalcSysParams> ?? new List<CalcSysParams>())
+            {
+                bool shown = false;
+                foreach (ListViewItem i in lvi.Group.Items)
+                    shown |= i.Tag == s;
+                if (!shown)
+                    menu.Items.Add(string.Format(Resources.GetString("mnu_AddColumn"), string.Format(Resources.GetString("Options_ColumnDefString"),
+                        s.Column.LengthMM, s.Column.DiameterMM, s.Column.ParticleSizeUM)), null, tsmi_Click).Tag = s;
+            }
+            menu.Show(clv_Results, e.Location);
         }
 
         private void GradientResultsForm_MouseUp(object sender, MouseEventArgs e)
@@ -1256,6 +1275,9 @@ namespace Talrelor.DALLENOR
                 }
                 else if (((CalcSysParams)clv_Results.Items[i].Tag).GradientProfile.Entries.Count > 0)
                 {
+                    // Select print item in listview: this sets methodAdjustment and ggv_Results
+                    for (int l = 0; l < clv_Results.Items.Count; l++)
+                        clv_Results.Items[l].Selected = (l == i);
                     doc.AddText(lvi.SubItems[1].Text, paragraphFont);      //column name
                     doc.AddText(methodAdjustment.Text, paragraphFont);      // gradient hold or flush volume
                 }
@@ -1289,9 +1311,6 @@ namespace Talrelor.DALLENOR
                 }
                 else if (((CalcSysParams)clv_Results.Items[i].Tag).GradientProfile.Entries.Count > 0)
                 {
-                    // Select print item in listview
-                    for (int l = 0; l < clv_Results.Items.Count; l++)
-                        clv_Results.Items[l].Selected = (l == i);
                     AddGradientPrint(doc, ggv_Results, mf.outputPumpStyle.IsBinary, mf.EnableGradientCompensation, false);
                 }
             }
@@ -1320,8 +1339,8 @@ namespace Talrelor.DALLENOR
             // its last row, so it needs no extra row. The Compensate flag (grid column 10) exists
             // only for input, which is why compensation adds 3 columns and input adds one more.
             // For example, a compensated, non-binary input table has 11 grid columns; column 7 is
-            // skipped, so 10 are printed.
-            Array printvalues = Array.CreateInstance(typeof(string), printCols - (compGradient ? 1 : 0), ggv.Rows.Count + (isInput ? 0 : 1));
+            // skipped, so 10 are printed. A binary table keeps column 7.
+            Array printvalues = Array.CreateInstance(typeof(string), printCols - (compGradient && !isBinary ? 1 : 0), ggv.Rows.Count + (isInput ? 0 : 1));
 
             int c = 0;
             int ic = -1;

@@ -412,6 +412,15 @@ namespace Talrelor.DALLENOR
 
         private void clv_Results_MouseUp(object sender, MouseEventArgs e)
         {
+            // A right click on a result row offers its removal.
+            ListViewItem lvi = clv_Results.GetItemAt(e.X, e.Y);
+            if (e.Button != MouseButtons.Right || lvi == null || lvi.Group.Name == "lvg_Initial")
+                return;
+            lvi.Selected = true;
+            ContextMenuStrip menu = new ContextMenuStrip();
+            components.Add(menu);
+            menu.Items.Add(Resources.GetString("mnu_RemoveColumn"), null, mi_RemoveColumn_Click).Enabled = lvi.Group.Items.Count > 1;
+            menu.Show(clv_Results, e.Location);
         }
 
         private void tsmi_Click(object sender, EventArgs e)

@@ -8,13 +8,15 @@ namespace Talrelor.DALLENOR.Printing
 
 	/// <summary>
 	/// A document of texts and tables, printed in the order they were added from the top margin
-	/// down, page after page. Lengths are in hundredths of an inch.
+	/// down, page after page. Lengths given to it are in hundredths of an inch; pages are drawn in
+	/// points, as libgdiplus places printed text by points whatever the page unit.
 	/// </summary>
 	public class PrintFormatter : PrintDocument
 	{
-		private const float TitleSpacing = 20f;
-		private const float TableSpacingBefore = 4f;
-		private const float TableSpacingAfter = 12f;
+		private const float PointsPerUnit = 0.72f;
+		private const float TitleSpacing = 14f;
+		private const float TableSpacingBefore = 3f;
+		private const float TableSpacingAfter = 9f;
 
 		private static readonly Font titleFont = new Font("Arial", 14f, FontStyle.Bold);
 
@@ -92,7 +94,9 @@ namespace Talrelor.DALLENOR.Printing
 			base.OnPrintPage(e);
 
 			Graphics g = e.Graphics;
+			g.PageUnit = GraphicsUnit.Point;
 			RectangleF area = e.MarginBounds;
+			area = new RectangleF(area.X * PointsPerUnit, area.Y * PointsPerUnit, area.Width * PointsPerUnit, area.Height * PointsPerUnit);
 			float y = area.Top;
 			bool pageEmpty = true;
 
@@ -132,14 +136,14 @@ namespace Talrelor.DALLENOR.Printing
 		/// </summary>
 		private bool PrintText(Graphics g, RectangleF area, TextItem item, ref float y, bool pageEmpty)
 		{
-			float before = pageEmpty ? 0f : item.SpacingBefore;
+			float before = pageEmpty ? 0f : item.SpacingBefore * PointsPerUnit;
 			SizeF size = g.MeasureString(item.Text, item.Font, (int)area.Width);
 			// A text that does not fit goes to the next page, unless the page is empty.
 			if (!pageEmpty && (y + before + size.Height > area.Bottom))
 				return false;
 
 			g.DrawString(item.Text, item.Font, Brushes.Black, new RectangleF(area.Left, y + before, area.Width, size.Height));
-			y += before + size.Height + item.SpacingAfter;
+			y += before + size.Height + item.SpacingAfter * PointsPerUnit;
 			return true;
 		}
 
@@ -187,7 +191,7 @@ namespace Talrelor.DALLENOR.Printing
 	/// </summary>
 	public class PrintTable
 	{
-		private const float Padding = 4f;
+		private const float Padding = 2f;
 
 		private static readonly Font cellFont = new Font("Arial", 9f, FontStyle.Regular);
 		private static readonly Font headerFont = new Font("Arial", 9f, FontStyle.Bold);
@@ -230,25 +234,39 @@ namespace Talrelor.DALLENOR.Printing
 		}
 
 		/// <summary>
-		/// Widths fit the widest cell of each column, narrowed in proportion when the table is
-		/// wider than the page (the cells then wrap); heights fit the tallest cell of each row.
+		/// Widths fit the widest cell of each column; when the table is wider than the page, the
+		/// columns give up what they have beyond their longest word in proportion (the cells then
+		/// wrap between words), and only a page too narrow for the words narrows those too. Heights
+		/// fit the tallest cell of each row.
 		/// </summary>
 		internal void Layout(Graphics g, float pageWidth, out float[] widths, out float[] heights)
 		{
 			widths = new float[ColumnCount];
 			heights = new float[RowCount];
+			float[] words = new float[ColumnCount];
 
 			float total = 0f;
+			float least = 0f;
 			for (int c = 0; c < ColumnCount; c++)
 			{
 				for (int r = 0; r < RowCount; r++)
-					widths[c] = Math.Max(widths[c], (float)Math.Ceiling(g.MeasureString(cells[c, r], FontOf(r)).Width) + 2 * Padding);
+				{
+					widths[c] = Math.Max(widths[c], WidthOf(g, cells[c, r], r));
+					foreach (string word in cells[c, r].Split(' ', '\n'))
+						words[c] = Math.Max(words[c], WidthOf(g, word, r));
+				}
 				total += widths[c];
+				least += words[c];
 			}
 			if (total > pageWidth)
 			{
 				for (int c = 0; c < ColumnCount; c++)
-					widths[c] *= pageWidth / total;
+				{
+					if (least < pageWidth)
+						widths[c] = words[c] + (widths[c] - words[c]) * (pageWidth - least) / (total - least);
+					else
+						widths[c] = words[c] * pageWidth / least;
+				}
 			}
 
 			for (int r = 0; r < RowCount; r++)
@@ -277,6 +295,11 @@ namespace Talrelor.DALLENOR.Printing
 
 				x += widths[c];
 			}
+		}
+
+		private static float WidthOf(Graphics g, string text, int row)
+		{
+			return (float)Math.Ceiling(g.MeasureString(text, FontOf(row)).Width) + 2 * Padding;
 		}
 
 		private static Font FontOf(int row)
