@@ -127,6 +127,8 @@ namespace Talrelor.DALLENOR
             Int32 compPrecision = 1;
 
             enabledDefaultCellStyle = new DataGridViewCellStyle();
+            // Mono does not fall back to the grid's font when a default cell style has none.
+            enabledDefaultCellStyle.Font = DefaultCellStyle.Font;
             enabledDefaultCellStyle.ForeColor = Color.Navy;
             enabledDefaultCellStyle.SelectionForeColor = Color.White;
             enabledDefaultCellStyle.SelectionBackColor = Color.Navy;
@@ -492,6 +494,8 @@ namespace Talrelor.DALLENOR
 			// If the selected cell is not the first row, then we calculate auto increment or availability
 			if (SelectedCells.Count > 0 && SelectedCells[0].RowIndex > 0)
 			{
+				// The flow carries down from the row above; the table's default would give 0
+				e.Row[FlowColumn] = e.Row.Table.Rows[SelectedCells[0].RowIndex - 1][FlowColumn];
 				if (this.TimeAutoIncrement)
 				{
 					int rowIndex = SelectedCells[0].RowIndex;
@@ -508,7 +512,8 @@ namespace Talrelor.DALLENOR
             if (e.ColumnIndex == GradientGridView.CompGrColumn) // don't validate checkbox cells
                 return;
 
-			if (IsCurrentCellDirty)
+			// Mono never reports the cell dirty; it validates only an edited cell.
+			if (IsCurrentCellDirty || IsCurrentCellInEditMode)
             { 
 			bool cancelFlag = false;
 			duplicatetimes = false;
@@ -957,6 +962,11 @@ namespace Talrelor.DALLENOR
             }
         }
 
+        private void tsmi_Copy_Click(object sender, EventArgs e)
+        {
+            CopyTable(false);
+        }
+
         private void XmlValidateHandler(Object sender, System.Xml.Schema.ValidationEventArgs e)
         {
         }
@@ -1027,6 +1037,9 @@ namespace Talrelor.DALLENOR
             string compFmt = enabledDefaultCompositionCellStyle.Format;
             for (int r = 0; r < Rows.Count; r++)
             {
+                // The empty new row of an editable table holds no values.
+                if (Rows[r].IsNewRow)
+                    continue;
                 w.WriteStartElement("Row");
                 // The invariant culture keeps the decimal point as '.', so PasteTable can parse
                 // the XML in any locale.
@@ -1270,17 +1283,24 @@ namespace Talrelor.DALLENOR
 			// isocratic setting.
 			isGradient = rowNodes.Count > 1;
 			DataTable gradientTable2=null;
+			// The grid is unbound, without its new row, while its table is refilled: under Mono a
+			// bound grid misses rows loaded into an emptied table.
+			object source = DataSource;
+			string member = DataMember;
+			bool addRows = AllowUserToAddRows;
 			// A checkOnly call parses and classifies the data without touching the grid or showing
 			// messages.
 			if (!checkOnly)
 			{
+				AllowUserToAddRows = false;
+				DataSource = null;
                 // Clear out the dataset in the grid control
                 this.gradientDataSet.Clear();
 
                 // Get access to the datatable, since we're going to do
                 // a bunch of operations on it.
-				gradientTable2 = (DataTable) ((DataSet)this.DataSource).
-					Tables[this.DataMember];
+				gradientTable2 = (DataTable) ((DataSet)source).
+					Tables[member];
 				gradientTable2.Clear();
 
 				// Tell the datatable to accept the data in a batch mode
@@ -1420,6 +1440,9 @@ namespace Talrelor.DALLENOR
 				    c.Selected = false;
 
 				gradientTable2.EndLoadData();
+				DataSource = source;
+				DataMember = member;
+				AllowUserToAddRows = addRows;
 			}
 			return retval;
 
@@ -1524,9 +1547,9 @@ namespace Talrelor.DALLENOR
                             this.Rows[row].Cells[col].ReadOnly = true;
                         break;
                     case GradientGridView.CompAColumn:
-                        // A is locked in ReservoirA mode because its value is computed from B, C
-                        // and D.
-                        Rows[row].Cells[col].ReadOnly =
+                        // A is locked in quaternary ReservoirA mode because its value is computed
+                        // from B, C and D; a binary A stays editable, as CellFormatting shows it.
+                        Rows[row].Cells[col].ReadOnly = !IsBinary &&
                             AutoComplete.AutoCompleteMode ==
                             AutoComplete.AutoCompleteComposition.ReservoirA ? true : false;
                         break;
@@ -1676,13 +1699,16 @@ namespace Talrelor.DALLENOR
                                                     DallenorResources.NumericFormat, out dVal))
                             dVal = 0;
 
-                        Rows[e.RowIndex].Cells[e.ColumnIndex].Value = dVal;
+                        // Set only on a change: Mono raises CellValueChanged on every set.
+                        if (!dVal.Equals(Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
+                            Rows[e.RowIndex].Cells[e.ColumnIndex].Value = dVal;
                     }
                     else if (e.ColumnIndex == GradientGridView.CompGrColumn)
                     {
                         // Read the checkbox state as a boolean
                         bool val = (bool)Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue;
-                        Rows[e.RowIndex].Cells[e.ColumnIndex].Value = val;
+                        if (!val.Equals(Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
+                            Rows[e.RowIndex].Cells[e.ColumnIndex].Value = val;
                     }
                 }
             }
@@ -1915,6 +1941,7 @@ namespace Talrelor.DALLENOR
             // 
             resources.ApplyResources(this.tsmi_Copy, "tsmi_Copy");
             this.tsmi_Copy.Name = "tsmi_Copy";
+            this.tsmi_Copy.Click += new System.EventHandler(this.tsmi_Copy_Click);
             // 
             // Time
             // 
@@ -2077,6 +2104,7 @@ namespace Talrelor.DALLENOR
             this.DwellVolumes,
             this.Slope,
             this.Compensate});
+            this.ContextMenuStrip = this.contextMenuStrip1;
             this.EditMode = System.Windows.Forms.DataGridViewEditMode.EditOnKeystroke;
             this.ShowCellErrors = false;
             this.ShowEditingIcon = false;

@@ -89,6 +89,7 @@ namespace Talrelor.DALLENOR
             InputGradient.DataSource = InputGradient.GradientDataSet;
             InputGradient.DataMember = "GradientRow";
             InputGradient.OnDataModified = new dataModifiedHandler(InputGradient_OnDataModified);
+            InputGradient.WatchCellEnter = true;
 
             foreach (string id in InputSolventIds)
                 foreach (ComboBox cb in InputSolventBoxes)
