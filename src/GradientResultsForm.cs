@@ -1608,6 +1608,7 @@ namespace Talrelor.DALLENOR
             }
             else
             {
+                // Set only on a change, since Mono redraws the list on every set.
                 if (e.SubItem.ForeColor != Color.Navy)
                     e.SubItem.ForeColor = Color.Navy;
                 e.DrawDefault = true;

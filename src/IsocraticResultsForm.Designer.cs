@@ -122,6 +122,7 @@ namespace Talrelor.DALLENOR
             this.clv_Results.MultiSelect = false;
             this.clv_Results.Name = "clv_Results";
             this.clv_Results.Offline = false;
+            this.clv_Results.OwnerDraw = true;
             this.clv_Results.ShowScrollBars = true;
             this.toolTip1.SetToolTip(this.clv_Results, resources.GetString("clv_Results.ToolTip"));
             this.clv_Results.ToolTip = "Click on a row to view the corresponding isocratic composition and column volumes";

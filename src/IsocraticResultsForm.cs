@@ -907,8 +907,10 @@ namespace Talrelor.DALLENOR
             }
             else
             {
-                // Navy is set before DrawDefault so the default drawing uses it.
-                e.SubItem.ForeColor = Color.Navy;
+                // Navy is set before DrawDefault so the default drawing uses it; set only on a
+                // change, since Mono redraws the list on every set.
+                if (e.SubItem.ForeColor != Color.Navy)
+                    e.SubItem.ForeColor = Color.Navy;
                 e.DrawDefault = true;
             }
         }
