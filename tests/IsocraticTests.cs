@@ -41,5 +41,32 @@ namespace Talrelor.DALLENOR.Tests
 				mf.Dispose();
 			}
 		}
+
+		[Fact]
+		public void ResultsOutsideTheEnvelopeOrShortOfPlatesAreFlagged()
+		{
+			MainForm mf = MainWindowTests.Start();
+			try
+			{
+				Assert.True(mf.calc.InitializeISOVariables());
+				ColumnDefinition column = mf.FindUPLCColumn(mf.toPump);
+				Assert.False(mf.calc.ScaledIsoCalc(column, 0.6).Invalid);
+				// Over 2 mL/min, and over the 15000 psi envelope at that flow
+				CalcSysParams fast = mf.calc.ScaledIsoCalc(column, 2.5);
+				Assert.Equal(new[] { "Pressure too high", "Flow too high" }, fast.invalidReasons.ToArray());
+
+				// The same column reaches the input's plate count, within 98 %
+				CalcSysParams equal = mf.calc.EqualPlatesCondition(column);
+				Assert.False(equal.Invalid);
+				Assert.True(equal.Plates >= 0.98 * mf.calc.O.Plates);
+				// A 30 mm column cannot
+				CalcSysParams shorter = mf.calc.EqualPlatesCondition(new ColumnDefinition(3, 0.21, 0.00017, 300));
+				Assert.Equal(new[] { "Plate count too low" }, shorter.invalidReasons.ToArray());
+			}
+			finally
+			{
+				mf.Dispose();
+			}
+		}
 	}
 }
