@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Windows.Forms;
 using Xunit;
@@ -79,6 +80,35 @@ namespace Talrelor.DALLENOR.Tests
 			Assert.False(GradientEntry.ShouldCompensate(9, 1.9));
 			Assert.False(GradientEntry.ShouldCompensate(0, 5));
 			Assert.False(GradientEntry.ShouldCompensate(-9, 5));
+		}
+
+		[Fact]
+		public void CompensationStretchesTheMarkedRampToTheDeliveredSlope()
+		{
+			MainForm mf = MainWindowTests.Start();
+			try
+			{
+				mf.fromPump.DwellVolume = 1.0;
+				SetGradient(mf, Method);
+				MainWindowTests.Field<ToolStripMenuItem>(mf, "mi_GradientCompensation").PerformClick();
+				// 90 % over 10 min flushes 10 dwell volumes: marked; the flat and falling rows are not
+				Assert.True((bool)mf.InputGradient["Compensate", 1].Value);
+				Assert.False((bool)mf.InputGradient["Compensate", 2].Value);
+				Assert.Equal(9.0, (double)mf.InputGradient["Slope", 1].Value, 6);
+
+				MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
+				GradientParameters g = mf.calc.InputGradient;
+				// The slope whose delivered value on the Alliance matches the programmed one
+				double delivered = GradientEntry.DeliveredGradientSlope(9.0, GradientEntry.AllianceSlopeCoefficient);
+				double root = (1 - Math.Sqrt(1 - 4 * 0.000335 * delivered)) / (2 * 0.000335);
+				Assert.Equal(90 / root, g.Entries[1].Time, 6);
+				Assert.Equal(1.0, g.Entries[2].Time - g.Entries[1].Time, 6);
+				mf.ResultsForm.Dispose();
+			}
+			finally
+			{
+				mf.Dispose();
+			}
 		}
 	}
 }
