@@ -141,28 +141,13 @@ namespace Talrelor.DALLENOR
         {
             CalcInputMode = mode;
             bool uplc = (mode == CalculatorInputMode.fromUPLC);
-            inputPumpStyle = new PumpStyle(uplc
-                ? (quaternary ? PumpStyle._PumpStyle.UPLCQuaternary : PumpStyle._PumpStyle.UPLCBinary)
-                : (quaternary ? PumpStyle._PumpStyle.HPLCQuaternary : PumpStyle._PumpStyle.HPLCBinary));
-            if (fromPump == null || (fromPump is UPLCControl) != uplc)
-            {
-                Control old = fromPump as Control;
-                fromPump = uplc ? (IColumnParameters)new UPLCControl(this, fromLocation, fromPump) : new HPLCControl(this, fromLocation, fromPump);
-                ReplacePanel(old, (Control)fromPump);
-                fromPump.OutputMode = false;
-                fromPump.GradientMode = GradientMethod;
-                fromPump.SetFromXml(null);
+            inputPumpStyle = StyleOf(uplc, quaternary);
+            IColumnParameters old = fromPump;
+            fromPump = PlacePanel(fromPump, uplc, fromLocation, false);
+            if (fromPump != old)
                 fromPump.InjectionVolume = 10;
-                HookPanel(fromPump);
-            }
             fromPump.Title = Resources.GetString(uplc ? "lbl_InputUPLC" : "lbl_InputHPLC");
-            UPLCControl u = fromPump as UPLCControl;
-            if (u != null)
-            {
-                u.SetPumpType(inputPumpStyle);
-                if (u.uplcPumpType != null)
-                    u.DwellVolume = u.uplcPumpType.dwellVolume;
-            }
+            SetPumpType(fromPump, inputPumpStyle);
             InputGradient.PercentCEnabled = quaternary;
             InputGradient.PercentDEnabled = quaternary;
             InputGradient.SetPrecision(fromPump.FlowPrecision, fromPump.CompPrecision);
@@ -180,32 +165,54 @@ namespace Talrelor.DALLENOR
         {
             CalcOutputMode = mode;
             bool uplc = (mode == CalculatorOutputMode.toUPLC);
-            outputPumpStyle = new PumpStyle(uplc
-                ? (quaternary ? PumpStyle._PumpStyle.UPLCQuaternary : PumpStyle._PumpStyle.UPLCBinary)
-                : (quaternary ? PumpStyle._PumpStyle.HPLCQuaternary : PumpStyle._PumpStyle.HPLCBinary));
-            if (toPump == null || (toPump is UPLCControl) != uplc)
-            {
-                Control old = toPump as Control;
-                toPump = uplc ? (IColumnParameters)new UPLCControl(this, toLocation, toPump) : new HPLCControl(this, toLocation, toPump);
-                ReplacePanel(old, (Control)toPump);
-                toPump.OutputMode = true;
-                toPump.SetFromXml(null);
-                HookPanel(toPump);
+            outputPumpStyle = StyleOf(uplc, quaternary);
+            IColumnParameters old = toPump;
+            toPump = PlacePanel(toPump, uplc, toLocation, true);
+            if (toPump != old)
                 maxPressure = (uplc ? UPLCMaxPressurePsi : HPLCMaxPressurePsi) / Calculations.PressureFactor(Calculations.PressureUnit.psi);
-            }
             // Re-applied so that the HPLC panel hides its dwell volume for toScale
             toPump.GradientMode = GradientMethod;
             toPump.Title = Resources.GetString(mode == CalculatorOutputMode.toUPLC ? "lbl_OutputUPLC"
                 : mode == CalculatorOutputMode.toScale ? "lbl_OutputScale" : "lbl_OutputHPLC");
-            UPLCControl u = toPump as UPLCControl;
-            if (u != null)
-            {
-                u.SetPumpType(outputPumpStyle);
-                if (u.uplcPumpType != null)
-                    u.DwellVolume = u.uplcPumpType.dwellVolume;
-            }
+            SetPumpType(toPump, outputPumpStyle);
             ShowPressureUnits();
             cb_OutSolventC.Visible = cb_OutSolventD.Visible = lbl_OutSolventC.Visible = lbl_OutSolventD.Visible = quaternary;
+        }
+
+        private static PumpStyle StyleOf(bool uplc, bool quaternary)
+        {
+            return new PumpStyle(uplc
+                ? (quaternary ? PumpStyle._PumpStyle.UPLCQuaternary : PumpStyle._PumpStyle.UPLCBinary)
+                : (quaternary ? PumpStyle._PumpStyle.HPLCQuaternary : PumpStyle._PumpStyle.HPLCBinary));
+        }
+
+        /// <summary>
+        /// A panel of the other kind takes the old one's place, with its defaults.
+        /// </summary>
+        private IColumnParameters PlacePanel(IColumnParameters old, bool uplc, Point location, bool output)
+        {
+            if (old != null && (old is UPLCControl) == uplc)
+                return old;
+            IColumnParameters pump = uplc ? (IColumnParameters)new UPLCControl(this, location, old) : new HPLCControl(this, location, old);
+            ReplacePanel(old as Control, (Control)pump);
+            pump.OutputMode = output;
+            pump.GradientMode = GradientMethod;
+            pump.SetFromXml(null);
+            HookPanel(pump);
+            return pump;
+        }
+
+        /// <summary>
+        /// A UPLC panel takes the instrument of the pump style, with its dwell volume.
+        /// </summary>
+        private static void SetPumpType(IColumnParameters pump, PumpStyle style)
+        {
+            UPLCControl u = pump as UPLCControl;
+            if (u == null)
+                return;
+            u.SetPumpType(style);
+            if (u.uplcPumpType != null)
+                u.DwellVolume = u.uplcPumpType.dwellVolume;
         }
 
         private void ReplacePanel(Control old, Control panel)
@@ -370,8 +377,7 @@ namespace Talrelor.DALLENOR
 
         public static string LocalSolventName(string solventId)
         {
-            string s = Resources.GetString("solvent_" + solventId);
-            return string.IsNullOrEmpty(s) ? solventId : s;
+            return Resources.GetString("solvent_" + solventId);
         }
 
         private ComboBox[] InputSolventBoxes
