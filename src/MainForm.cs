@@ -580,7 +580,7 @@ namespace Talrelor.DALLENOR
 
         private void btn_Calculate_Click(object sender, EventArgs e)
         {
-            ValidateChildren();
+            ValidateChildren(ValidationConstraints.Visible);
             SelectedColumns.Clear();
             ColumnDefinition column = FindUPLCColumn(toPump);
             if (column != null)
