@@ -338,9 +338,8 @@ namespace Talrelor.DALLENOR
 
         private void SetPressureUnits(Calculations.PressureUnit pu)
         {
+            // Its PressureChanged event shows the new units
             calc.PressureUnits = pu;
-            // The event only fires on a change
-            ShowPressureUnits();
         }
 
         private void Calculations_PressureChanged(object sender, EventArgs e)
@@ -636,18 +635,16 @@ namespace Talrelor.DALLENOR
         /// </summary>
         private void SetDefaults()
         {
-            rb_InputHPLC.Checked = true;
-            rb_OutputUPLC.Checked = true;
+            // The radio and pump events place the panels and the method
+            calc.PressureUnits = Calculations.PressureUnit.psi;
             cb_InputPump.SelectedIndex = 0;
             cb_OutputPump.SelectedIndex = 0;
+            rb_InputHPLC.Checked = true;
+            rb_OutputUPLC.Checked = true;
             rb_Isocratic.Checked = true;
-            calc.PressureUnits = Calculations.PressureUnit.psi;
-            SetInputMode(CalculatorInputMode.fromHPLC, false);
-            SetOutputMode(CalculatorOutputMode.toUPLC, false);
             fromPump.SetFromXml(null);
             fromPump.InjectionVolume = 10;
             toPump.SetFromXml(null);
-            SetMethod(false);
             ctb_Temperature.Value = 30;
             cb_MW.SelectedIndex = 2;
             ctb_FlowRate.Value = 1;
@@ -665,7 +662,17 @@ namespace Talrelor.DALLENOR
             EnableGradientCompensation = false;
             ShowCompensation();
             ShowPressureUnits();
-            fileName = null;
+            SetDocument(null);
+        }
+
+        /// <summary>
+        /// The window now holds the named file (null for a new method), unchanged.
+        /// </summary>
+        private void SetDocument(string name)
+        {
+            fileName = name;
+            if (name != null)
+                AddRecentFile(name);
             ShowTitle();
             IsModified = false;
         }
@@ -766,10 +773,7 @@ namespace Talrelor.DALLENOR
                 TraceLog.WriteException(ex);
                 return false;
             }
-            fileName = name;
-            AddRecentFile(name);
-            ShowTitle();
-            IsModified = false;
+            SetDocument(name);
             return true;
         }
 
@@ -780,35 +784,24 @@ namespace Talrelor.DALLENOR
         {
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            XmlNode settings = null, input = null, output = null, table = null;
             try
             {
                 doc.Load(name);
-                settings = doc.SelectSingleNode("/Method/Settings");
-                input = doc.SelectSingleNode("/Method/Input/*");
-                output = doc.SelectSingleNode("/Method/Output/*");
-                table = doc.SelectSingleNode("/Method/Table");
-            }
-            catch (Exception ex)
-            {
-                TraceLog.WriteException(ex);
-            }
-            if (settings == null || input == null || output == null || table == null)
-            {
-                MessageBox.Show(this, string.Format(Resources.GetString("msg_FileNotOpened"), name), Resources.GetString("ApplicationTitle"),
-                    MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return false;
-            }
-            try
-            {
+                XmlNode settings = doc.SelectSingleNode("/Method/Settings");
+                XmlNode input = doc.SelectSingleNode("/Method/Input/*");
+                XmlNode output = doc.SelectSingleNode("/Method/Output/*");
+                XmlNode table = doc.SelectSingleNode("/Method/Table");
+                // A file without these is no method; it is refused before the window changes
+                if (settings == null || input == null || output == null || table == null)
+                    throw new XmlException(name + " holds no method");
                 CalculatorInputMode im = (CalculatorInputMode)Enum.Parse(typeof(CalculatorInputMode), settings["InputSystem"].InnerText);
                 CalculatorOutputMode om = (CalculatorOutputMode)Enum.Parse(typeof(CalculatorOutputMode), settings["OutputSystem"].InnerText);
                 bool inQuaternary = settings["InputPump"].InnerText == "Quaternary";
                 bool outQuaternary = settings["OutputPump"].InnerText == "Quaternary";
                 bool gradient = bool.Parse(settings["Gradient"].InnerText);
                 calc.PressureUnits = (Calculations.PressureUnit)Enum.Parse(typeof(Calculations.PressureUnit), settings["PressureUnits"].InnerText);
-                _PressureFactor = Calculations.PressureFactor(calc.PressureUnits);
 
+                // Their events place the panels and the method, as a user's choice does
                 rb_Gradient.Checked = gradient;
                 rb_Isocratic.Checked = !gradient;
                 cb_InputPump.SelectedIndex = inQuaternary ? 1 : 0;
@@ -818,9 +811,6 @@ namespace Talrelor.DALLENOR
                 rb_OutputHPLC.Checked = om == CalculatorOutputMode.toHPLC;
                 rb_OutputUPLC.Checked = om == CalculatorOutputMode.toUPLC;
                 rb_OutputScale.Checked = om == CalculatorOutputMode.toScale;
-                SetInputMode(im, inQuaternary);
-                SetOutputMode(om, outQuaternary);
-                SetMethod(gradient);
                 fromPump.SetFromXml(input);
                 toPump.SetFromXml(output);
                 maxPressure = double.Parse(settings["MaxPressure"].InnerText, NumberFormatInfo.InvariantInfo);
@@ -859,10 +849,7 @@ namespace Talrelor.DALLENOR
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            fileName = name;
-            AddRecentFile(name);
-            ShowTitle();
-            IsModified = false;
+            SetDocument(name);
             return true;
         }
 
@@ -991,14 +978,14 @@ namespace Talrelor.DALLENOR
 
         private void InputMode_Changed(object sender, EventArgs e)
         {
-            if (calc == null || !((RadioButton)sender).Checked && sender != cb_InputPump) return;
+            if (calc == null || !((RadioButton)sender).Checked) return;
             SetInputMode(rb_InputUPLC.Checked ? CalculatorInputMode.fromUPLC : CalculatorInputMode.fromHPLC, cb_InputPump.SelectedIndex == 1);
             IsModified = true;
         }
 
         private void OutputMode_Changed(object sender, EventArgs e)
         {
-            if (calc == null || !((RadioButton)sender).Checked && sender != cb_OutputPump) return;
+            if (calc == null || !((RadioButton)sender).Checked) return;
             SetOutputMode(rb_OutputUPLC.Checked ? CalculatorOutputMode.toUPLC
                 : rb_OutputScale.Checked ? CalculatorOutputMode.toScale : CalculatorOutputMode.toHPLC, cb_OutputPump.SelectedIndex == 1);
             IsModified = true;
