@@ -60,15 +60,8 @@ namespace Talrelor.DALLENOR
             this.ctb_Temperature = new Talrelor.DALLENOR.CalculatorTextBox();
             this.lbl_MW = new System.Windows.Forms.Label();
             this.cb_MW = new System.Windows.Forms.ComboBox();
-            this.gb_Isocratic = new System.Windows.Forms.GroupBox();
-            this.lbl_FlowRate = new System.Windows.Forms.Label();
-            this.ctb_FlowRate = new Talrelor.DALLENOR.CalculatorTextBox();
             this.lbl_k = new System.Windows.Forms.Label();
             this.ctb_k = new Talrelor.DALLENOR.CalculatorTextBox();
-            this.lbl_Acetonitrile = new System.Windows.Forms.Label();
-            this.ctb_Acetonitrile = new Talrelor.DALLENOR.CalculatorTextBox();
-            this.lbl_Methanol = new System.Windows.Forms.Label();
-            this.ctb_Methanol = new Talrelor.DALLENOR.CalculatorTextBox();
             this.gb_Gradient = new System.Windows.Forms.GroupBox();
             this.lbl_InputLines = new System.Windows.Forms.Label();
             this.lbl_OutputLines = new System.Windows.Forms.Label();
@@ -97,13 +90,9 @@ namespace Talrelor.DALLENOR
             this.gb_Output.SuspendLayout();
             this.gb_Method.SuspendLayout();
             this.gb_Conditions.SuspendLayout();
-            this.gb_Isocratic.SuspendLayout();
             this.gb_Gradient.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ctb_Temperature)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctb_FlowRate)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ctb_k)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctb_Acetonitrile)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctb_Methanol)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.InputGradient)).BeginInit();
             this.SuspendLayout();
             // 
@@ -348,6 +337,8 @@ namespace Talrelor.DALLENOR
             this.gb_Conditions.Controls.Add(this.ctb_Temperature);
             this.gb_Conditions.Controls.Add(this.lbl_MW);
             this.gb_Conditions.Controls.Add(this.cb_MW);
+            this.gb_Conditions.Controls.Add(this.lbl_k);
+            this.gb_Conditions.Controls.Add(this.ctb_k);
             this.gb_Conditions.Location = new System.Drawing.Point(12, 358);
             this.gb_Conditions.Name = "gb_Conditions";
             this.gb_Conditions.Size = new System.Drawing.Size(648, 52);
@@ -358,7 +349,7 @@ namespace Talrelor.DALLENOR
             // 
             this.lbl_Temperature.Location = new System.Drawing.Point(8, 24);
             this.lbl_Temperature.Name = "lbl_Temperature";
-            this.lbl_Temperature.Size = new System.Drawing.Size(140, 16);
+            this.lbl_Temperature.Size = new System.Drawing.Size(120, 16);
             this.lbl_Temperature.TabIndex = 1;
             this.lbl_Temperature.Text = "Temperature (C):";
             // 
@@ -368,7 +359,7 @@ namespace Talrelor.DALLENOR
             this.ctb_Temperature.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
             this.ctb_Temperature.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ColumnData;
             this.ctb_Temperature.DecimalPlaces = 0;
-            this.ctb_Temperature.Location = new System.Drawing.Point(150, 21);
+            this.ctb_Temperature.Location = new System.Drawing.Point(130, 21);
             this.ctb_Temperature.Maximum = 90F;
             this.ctb_Temperature.Minimum = 20F;
             this.ctb_Temperature.Name = "ctb_Temperature";
@@ -379,9 +370,9 @@ namespace Talrelor.DALLENOR
             // 
             // lbl_MW
             // 
-            this.lbl_MW.Location = new System.Drawing.Point(330, 24);
+            this.lbl_MW.Location = new System.Drawing.Point(214, 24);
             this.lbl_MW.Name = "lbl_MW";
-            this.lbl_MW.Size = new System.Drawing.Size(136, 16);
+            this.lbl_MW.Size = new System.Drawing.Size(124, 16);
             this.lbl_MW.TabIndex = 3;
             this.lbl_MW.Text = "Sample mol. weight:";
             // 
@@ -395,57 +386,18 @@ namespace Talrelor.DALLENOR
             "1000",
             "2000"});
             this.cb_MW.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cb_MW.Location = new System.Drawing.Point(470, 21);
+            this.cb_MW.Location = new System.Drawing.Point(340, 21);
             this.cb_MW.Name = "cb_MW";
             this.cb_MW.Size = new System.Drawing.Size(80, 21);
             this.cb_MW.TabIndex = 4;
             this.cb_MW.SelectedIndexChanged += new System.EventHandler(this.Entry_Changed);
             // 
-            // gb_Isocratic
-            // 
-            this.gb_Isocratic.Controls.Add(this.lbl_FlowRate);
-            this.gb_Isocratic.Controls.Add(this.ctb_FlowRate);
-            this.gb_Isocratic.Controls.Add(this.lbl_k);
-            this.gb_Isocratic.Controls.Add(this.ctb_k);
-            this.gb_Isocratic.Controls.Add(this.lbl_Acetonitrile);
-            this.gb_Isocratic.Controls.Add(this.ctb_Acetonitrile);
-            this.gb_Isocratic.Controls.Add(this.lbl_Methanol);
-            this.gb_Isocratic.Controls.Add(this.ctb_Methanol);
-            this.gb_Isocratic.Location = new System.Drawing.Point(12, 416);
-            this.gb_Isocratic.Name = "gb_Isocratic";
-            this.gb_Isocratic.Size = new System.Drawing.Size(648, 82);
-            this.gb_Isocratic.TabIndex = 5;
-            this.gb_Isocratic.Text = "Isocratic conditions";
-            // 
-            // lbl_FlowRate
-            // 
-            this.lbl_FlowRate.Location = new System.Drawing.Point(8, 24);
-            this.lbl_FlowRate.Name = "lbl_FlowRate";
-            this.lbl_FlowRate.Size = new System.Drawing.Size(140, 16);
-            this.lbl_FlowRate.TabIndex = 1;
-            this.lbl_FlowRate.Text = "Flow rate (mL/min):";
-            // 
-            // ctb_FlowRate
-            // 
-            this.ctb_FlowRate.BackColor = System.Drawing.Color.White;
-            this.ctb_FlowRate.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
-            this.ctb_FlowRate.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ColumnData;
-            this.ctb_FlowRate.DecimalPlaces = 3;
-            this.ctb_FlowRate.Location = new System.Drawing.Point(150, 21);
-            this.ctb_FlowRate.Maximum = 10F;
-            this.ctb_FlowRate.Minimum = 0.001F;
-            this.ctb_FlowRate.Name = "ctb_FlowRate";
-            this.ctb_FlowRate.Size = new System.Drawing.Size(64, 20);
-            this.ctb_FlowRate.TabIndex = 2;
-            this.ctb_FlowRate.Value = 1F;
-            this.ctb_FlowRate.TextChanged += new System.EventHandler(this.Entry_Changed);
-            // 
             // lbl_k
             // 
-            this.lbl_k.Location = new System.Drawing.Point(330, 24);
+            this.lbl_k.Location = new System.Drawing.Point(440, 24);
             this.lbl_k.Name = "lbl_k";
-            this.lbl_k.Size = new System.Drawing.Size(136, 16);
-            this.lbl_k.TabIndex = 3;
+            this.lbl_k.Size = new System.Drawing.Size(128, 16);
+            this.lbl_k.TabIndex = 5;
             this.lbl_k.Text = "Retention factor (k):";
             // 
             // ctb_k
@@ -454,60 +406,14 @@ namespace Talrelor.DALLENOR
             this.ctb_k.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
             this.ctb_k.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ColumnData;
             this.ctb_k.DecimalPlaces = 1;
-            this.ctb_k.Location = new System.Drawing.Point(470, 21);
+            this.ctb_k.Location = new System.Drawing.Point(570, 21);
             this.ctb_k.Maximum = 100F;
             this.ctb_k.Minimum = 0F;
             this.ctb_k.Name = "ctb_k";
             this.ctb_k.Size = new System.Drawing.Size(64, 20);
-            this.ctb_k.TabIndex = 4;
+            this.ctb_k.TabIndex = 6;
             this.ctb_k.Value = 5F;
             this.ctb_k.TextChanged += new System.EventHandler(this.Entry_Changed);
-            // 
-            // lbl_Acetonitrile
-            // 
-            this.lbl_Acetonitrile.Location = new System.Drawing.Point(8, 52);
-            this.lbl_Acetonitrile.Name = "lbl_Acetonitrile";
-            this.lbl_Acetonitrile.Size = new System.Drawing.Size(140, 16);
-            this.lbl_Acetonitrile.TabIndex = 5;
-            this.lbl_Acetonitrile.Text = "Acetonitrile (%):";
-            // 
-            // ctb_Acetonitrile
-            // 
-            this.ctb_Acetonitrile.BackColor = System.Drawing.Color.White;
-            this.ctb_Acetonitrile.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
-            this.ctb_Acetonitrile.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ColumnData;
-            this.ctb_Acetonitrile.DecimalPlaces = 1;
-            this.ctb_Acetonitrile.Location = new System.Drawing.Point(150, 49);
-            this.ctb_Acetonitrile.Maximum = 100F;
-            this.ctb_Acetonitrile.Minimum = 0F;
-            this.ctb_Acetonitrile.Name = "ctb_Acetonitrile";
-            this.ctb_Acetonitrile.Size = new System.Drawing.Size(64, 20);
-            this.ctb_Acetonitrile.TabIndex = 6;
-            this.ctb_Acetonitrile.Value = 40F;
-            this.ctb_Acetonitrile.TextChanged += new System.EventHandler(this.Entry_Changed);
-            // 
-            // lbl_Methanol
-            // 
-            this.lbl_Methanol.Location = new System.Drawing.Point(330, 52);
-            this.lbl_Methanol.Name = "lbl_Methanol";
-            this.lbl_Methanol.Size = new System.Drawing.Size(136, 16);
-            this.lbl_Methanol.TabIndex = 7;
-            this.lbl_Methanol.Text = "Methanol (%):";
-            // 
-            // ctb_Methanol
-            // 
-            this.ctb_Methanol.BackColor = System.Drawing.Color.White;
-            this.ctb_Methanol.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.ControlColor;
-            this.ctb_Methanol.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.ColumnData;
-            this.ctb_Methanol.DecimalPlaces = 1;
-            this.ctb_Methanol.Location = new System.Drawing.Point(470, 49);
-            this.ctb_Methanol.Maximum = 100F;
-            this.ctb_Methanol.Minimum = 0F;
-            this.ctb_Methanol.Name = "ctb_Methanol";
-            this.ctb_Methanol.Size = new System.Drawing.Size(64, 20);
-            this.ctb_Methanol.TabIndex = 8;
-            this.ctb_Methanol.Value = 0F;
-            this.ctb_Methanol.TextChanged += new System.EventHandler(this.Entry_Changed);
             // 
             // gb_Gradient
             // 
@@ -534,8 +440,7 @@ namespace Talrelor.DALLENOR
             this.gb_Gradient.Name = "gb_Gradient";
             this.gb_Gradient.Size = new System.Drawing.Size(648, 262);
             this.gb_Gradient.TabIndex = 6;
-            this.gb_Gradient.Text = "Gradient";
-            this.gb_Gradient.Visible = false;
+            this.gb_Gradient.Text = "Mobile phase";
             // 
             // lbl_InputLines
             // 
@@ -722,7 +627,6 @@ namespace Talrelor.DALLENOR
             this.Controls.Add(this.gb_Output);
             this.Controls.Add(this.gb_Method);
             this.Controls.Add(this.gb_Conditions);
-            this.Controls.Add(this.gb_Isocratic);
             this.Controls.Add(this.gb_Gradient);
             this.Controls.Add(this.btn_Calculate);
             this.Controls.Add(this.menuStrip1);
@@ -735,10 +639,7 @@ namespace Talrelor.DALLENOR
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ctb_Temperature)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctb_FlowRate)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ctb_k)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctb_Acetonitrile)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ctb_Methanol)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.InputGradient)).EndInit();
             this.gb_Input.ResumeLayout(false);
             this.gb_Input.PerformLayout();
@@ -748,8 +649,6 @@ namespace Talrelor.DALLENOR
             this.gb_Method.PerformLayout();
             this.gb_Conditions.ResumeLayout(false);
             this.gb_Conditions.PerformLayout();
-            this.gb_Isocratic.ResumeLayout(false);
-            this.gb_Isocratic.PerformLayout();
             this.gb_Gradient.ResumeLayout(false);
             this.gb_Gradient.PerformLayout();
             this.ResumeLayout(false);
@@ -792,15 +691,8 @@ namespace Talrelor.DALLENOR
         private Talrelor.DALLENOR.CalculatorTextBox ctb_Temperature;
         private System.Windows.Forms.Label lbl_MW;
         private System.Windows.Forms.ComboBox cb_MW;
-        private System.Windows.Forms.GroupBox gb_Isocratic;
-        private System.Windows.Forms.Label lbl_FlowRate;
-        private Talrelor.DALLENOR.CalculatorTextBox ctb_FlowRate;
         private System.Windows.Forms.Label lbl_k;
         private Talrelor.DALLENOR.CalculatorTextBox ctb_k;
-        private System.Windows.Forms.Label lbl_Acetonitrile;
-        private Talrelor.DALLENOR.CalculatorTextBox ctb_Acetonitrile;
-        private System.Windows.Forms.Label lbl_Methanol;
-        private Talrelor.DALLENOR.CalculatorTextBox ctb_Methanol;
         private System.Windows.Forms.GroupBox gb_Gradient;
         private System.Windows.Forms.Label lbl_InputLines;
         private System.Windows.Forms.Label lbl_OutputLines;

@@ -264,11 +264,15 @@ namespace Talrelor.DALLENOR
                 t.Rows.RemoveAt(0);
         }
 
+        /// <summary>
+        /// An isocratic method is the table's initial row, with the retention factor.
+        /// </summary>
         private void SetMethod(bool gradient)
         {
-            gb_Isocratic.Visible = !gradient;
-            gb_Gradient.Visible = gradient;
+            lbl_k.Visible = ctb_k.Visible = !gradient;
             InputGradient.GradientMode = gradient;
+            if (!gradient)
+                InputGradient.ResetGradient();
             if (fromPump != null) fromPump.GradientMode = gradient;
             if (toPump != null) toPump.GradientMode = gradient;
             IsModified = true;
@@ -456,25 +460,28 @@ namespace Talrelor.DALLENOR
         #region Calculation
 
         /// <summary>
-        /// Puts the isocratic composition into the calculation; the organic shares come off the
-        /// aqueous solvent.
+        /// Puts the composition of the table's initial row into the calculation; the organic
+        /// shares come off the aqueous solvent.
         /// </summary>
         public void ReadSolvents()
         {
+            InputGradient.EndEdit();
+            GradientEntry initial = new GradientEntry(this, InputGradient, 0, fromPump);
             SolventComposition sc = new SolventComposition();
-            sc.SolventAcetonitrile.CompositionPercentage = ctb_Acetonitrile.Value;
-            sc.ChangeComposition(sc.SolventAcetonitrile.Name, ctb_Acetonitrile.Value);
-            sc.SolventMethanol.CompositionPercentage = ctb_Methanol.Value;
-            sc.ChangeComposition(sc.SolventMethanol.Name, ctb_Methanol.Value);
+            sc.SolventAcetonitrile.CompositionPercentage = initial.CompAce;
+            sc.ChangeComposition(sc.SolventAcetonitrile.Name, initial.CompAce);
+            sc.SolventMethanol.CompositionPercentage = initial.CompMeth;
+            sc.ChangeComposition(sc.SolventMethanol.Name, initial.CompMeth);
             calc.InputSolvent = sc;
         }
 
         /// <summary>
-        /// A gradient entry for each row of the input table but its empty new row.
+        /// A gradient entry for each row of the input table but its empty new row; the solvents
+        /// are read first, since the last calculation left its time-averaged shares in them.
         /// </summary>
         public void ReadGradient()
         {
-            InputGradient.EndEdit();
+            ReadSolvents();
             calc.InputGradient.Entries.Clear();
             for (int i = 0; i < InputGradient.Rows.Count; i++)
                 if (!InputGradient.Rows[i].IsNewRow)
@@ -496,14 +503,7 @@ namespace Talrelor.DALLENOR
                 calc.InputInjectionVolume = fromPump.InjectionVolume / 1000;
                 calc.InputSolvent.Temperature = ctb_Temperature.Value;
                 calc.Input_k = ctb_k.Value;
-                if (GradientMethod)
-                {
-                    if (calc.InputGradient.Entries.Count == 0)
-                        return false;
-                    calc.InputFlowRate = calc.InputGradient.Entries[0].FlowRate;
-                }
-                else
-                    calc.InputFlowRate = ctb_FlowRate.Value;
+                calc.InputFlowRate = (double)InputGradient["Flow", 0].Value;
                 return calc.InputColumn.Length > 0 && calc.InputColumn.ID > 0 && calc.InputColumn.ParticleSize > 0
                     && calc.OutputColumn.Length > 0 && calc.OutputColumn.ID > 0 && calc.OutputColumn.ParticleSize > 0
                     && calc.InputFlowRate > 0;
@@ -647,17 +647,14 @@ namespace Talrelor.DALLENOR
             toPump.SetFromXml(null);
             ctb_Temperature.Value = 30;
             cb_MW.SelectedIndex = 2;
-            ctb_FlowRate.Value = 1;
             ctb_k.Value = 5;
-            ctb_Acetonitrile.Value = 40;
-            ctb_Methanol.Value = 0;
             for (int i = 0; i < 4; i++)
             {
                 InputSolventBoxes[i].SelectedIndex = Math.Min(i, InputSolventIds.Length - 1);
                 OutputSolventBoxes[i].SelectedIndex = i == 3 ? 4 : i;
             }
             List<object[]> rows = new List<object[]>();
-            rows.Add(new object[GradientGridView.MaxColumns] { 0.00, 1.00, 100.00, 0.00, 0.00, 0.00, 0.00, 6, 0.00, 0.00, false });
+            rows.Add(new object[GradientGridView.MaxColumns] { 0.00, 1.00, 60.00, 40.00, 0.00, 0.00, 0.00, 6, 0.00, 0.00, false });
             SetGradientRows(rows);
             EnableGradientCompensation = false;
             ShowCompensation();
@@ -736,10 +733,7 @@ namespace Talrelor.DALLENOR
                     w.WriteElementString("Gradient", GradientMethod ? "true" : "false");
                     w.WriteElementString("Temperature", ctb_Temperature.InvariantText);
                     w.WriteElementString("MW", MWRange);
-                    w.WriteElementString("FlowRate", ctb_FlowRate.InvariantText);
                     w.WriteElementString("k", ctb_k.InvariantText);
-                    w.WriteElementString("Acetonitrile", ctb_Acetonitrile.InvariantText);
-                    w.WriteElementString("Methanol", ctb_Methanol.InvariantText);
                     w.WriteElementString("PressureUnits", calc.PressureUnits.ToString());
                     w.WriteElementString("MaxPressure", maxPressure.ToString("R", NumberFormatInfo.InvariantInfo));
                     w.WriteElementString("GradientCompensation", EnableGradientCompensation ? "true" : "false");
@@ -817,10 +811,7 @@ namespace Talrelor.DALLENOR
 
                 ctb_Temperature.InvariantText = settings["Temperature"].InnerText;
                 cb_MW.SelectedIndex = cb_MW.FindStringExact(settings["MW"].InnerText);
-                ctb_FlowRate.InvariantText = settings["FlowRate"].InnerText;
                 ctb_k.InvariantText = settings["k"].InnerText;
-                ctb_Acetonitrile.InvariantText = settings["Acetonitrile"].InnerText;
-                ctb_Methanol.InvariantText = settings["Methanol"].InnerText;
                 XmlNodeList ins = settings.SelectNodes("InputSolvent"), outs = settings.SelectNodes("OutputSolvent");
                 for (int i = 0; i < 4 && i < ins.Count && i < outs.Count; i++)
                 {

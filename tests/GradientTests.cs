@@ -53,6 +53,34 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
+		public void EveryCalculateStartsFromTheWindowsEntries()
+		{
+			MainForm mf = MainWindowTests.Start();
+			try
+			{
+				MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
+				mf.ResultsForm.Close();
+				SetGradient(mf, Method);
+				double[] first = null;
+				for (int run = 0; run < 2; run++)
+				{
+					MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
+					GradientResultsForm results = (GradientResultsForm)mf.ResultsForm;
+					ColumnDefinition column = mf.SelectedColumns[0];
+					double[] figures = { IsocraticTests.ForColumn(results.gradResults.ScaledUPLCParams, column).Pc,
+						IsocraticTests.ForColumn(results.gradResults.MaxParams, column).FlowRate };
+					results.Close();
+					Assert.Equal(first ?? figures, figures);
+					first = figures;
+				}
+			}
+			finally
+			{
+				mf.Dispose();
+			}
+		}
+
+		[Fact]
 		public void RampStartIsTheLastHoldLineAndTheEndTheFirstFlatLineAfterIt()
 		{
 			GradientParameters g = new GradientParameters();

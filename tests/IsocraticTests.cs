@@ -16,8 +16,8 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void HPLCToUPLCScalesFlowAndInjectionVolume()
 		{
-			// The window's defaults: HPLC 150 x 4.6 mm, 5 um, 10 uL, 1.0 mL/min, k 5, 40 % acetonitrile,
-			// 30 C, MW 300 to UPLC 50 x 2.1 mm, 1.7 um
+			// The window's defaults: HPLC 150 x 4.6 mm, 5 um, 10 uL, k 5, 30 C, MW 300, the initial row
+			// 1.0 mL/min, 60 % A (aqueous), 40 % B (acetonitrile) to UPLC 50 x 2.1 mm, 1.7 um
 			MainForm mf = MainWindowTests.Start();
 			try
 			{
@@ -26,6 +26,8 @@ namespace Talrelor.DALLENOR.Tests
 				Assert.False(mf.Enabled);
 				ColumnDefinition column = mf.SelectedColumns[0];
 				Assert.Equal(50, column.LengthMM, 6);
+				// The composition is the table's initial row
+				Assert.Equal(9.87, results.isoResults.InitialParams[0].RunTime, 2);
 
 				CalcSysParams scaled = ForColumn(results.isoResults.ScaledParamsWithPart, column);
 				Assert.Equal(0.613, scaled.FlowRate, 3);
@@ -39,6 +41,39 @@ namespace Talrelor.DALLENOR.Tests
 			finally
 			{
 				mf.Dispose();
+			}
+		}
+
+		[Fact]
+		public void AGradientSwitchedToIsocraticIsItsInitialRowAndIsSavedAsIt()
+		{
+			string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "dallenor-isocratic-test.xml");
+			MainForm mf = MainWindowTests.Start();
+			try
+			{
+				GradientTests.SetGradient(mf, GradientTests.Method);
+				MainWindowTests.Field<RadioButton>(mf, "rb_Isocratic").Checked = true;
+				Assert.Equal(1, mf.InputGradient.Rows.Count);  // and no new row
+				Assert.Equal(95.0, (double)mf.InputGradient["CompositionA", 0].Value);
+				Assert.True(mf.calc.InitializeISOVariables());
+				Assert.Equal("5.0", mf.AcetonitrilePercent);
+				// Line B holding methanol makes it the methanol share
+				MainWindowTests.Field<ComboBox>(mf, "cb_SolventB").SelectedIndex = 2;
+				Assert.True(mf.calc.InitializeISOVariables());
+				Assert.Equal("0.0", mf.AcetonitrilePercent);
+				Assert.Equal("5.0", mf.MethanolPercent);
+
+				Assert.True(mf.SaveFile(path));
+				MainWindowTests.Field<ToolStripMenuItem>(mf, "mi_New").PerformClick();
+				Assert.Equal(40.0, (double)mf.InputGradient["CompositionB", 0].Value);
+				Assert.True(mf.OpenFile(path));
+				Assert.Equal(1, mf.InputGradient.Rows.Count);
+				Assert.Equal(5.0, (double)mf.InputGradient["CompositionB", 0].Value);
+			}
+			finally
+			{
+				mf.Dispose();
+				System.IO.File.Delete(path);
 			}
 		}
 
