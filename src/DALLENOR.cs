@@ -150,6 +150,10 @@ namespace Talrelor.DALLENOR
 
 		private void okButton_Click(object sender, EventArgs e)
 		{
+			// A refused entry keeps the dialog open
+			ValidateChildren();
+			if (ctb_FlowRate.HasError)
+				return;
 			result = (float)ctb_FlowRate.Value;
 			this.Close();
 		}

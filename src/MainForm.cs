@@ -580,6 +580,11 @@ namespace Talrelor.DALLENOR
         private void btn_Calculate_Click(object sender, EventArgs e)
         {
             ValidateChildren(ValidationConstraints.Visible);
+            if (HasRefusedEntry(this))
+            {
+                new CalculatorDialog(Resources.GetString("msg_CalculationFailed")).ShowDialog(this);
+                return;
+            }
             SelectedColumns.Clear();
             ColumnDefinition column = FindUPLCColumn(toPump);
             if (column != null)
@@ -614,6 +619,17 @@ namespace Talrelor.DALLENOR
                 results.Size = ResultsFormSize;
             Enabled = false;
             results.Show();
+        }
+
+        /// <summary>
+        /// Whether a box shown in the control holds an entry that it refused and emptied.
+        /// </summary>
+        private static bool HasRefusedEntry(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+                if (c.Visible && ((c is CalculatorTextBox && ((CalculatorTextBox)c).HasError) || HasRefusedEntry(c)))
+                    return true;
+            return false;
         }
 
         #endregion Calculation

@@ -16,12 +16,13 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		/// <summary>
-		/// Presses Flow with a timer that answers the modal dialogs: the new flow and OK, then OK
-		/// on a pressure message; returns whether the message came.
+		/// Presses Flow with a timer that answers the modal dialogs: the new flow and OK, Cancel
+		/// when the dialog stays, then OK on a pressure message; returns whether the message came.
 		/// </summary>
 		static bool ChangeFlow(Form results, float flow)
 		{
 			bool message = false;
+			int shown = 0;
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
@@ -31,6 +32,11 @@ namespace Talrelor.DALLENOR.Tests
 					FlowChangeDialog d = f as FlowChangeDialog;
 					if (d != null && d.Visible)
 					{
+						if (shown++ > 0)
+						{
+							((Button)Get(d, "cancelButton")).PerformClick();
+							return;
+						}
 						d.SetInitialFlow(flow);
 						((Button)Get(d, "okButton")).PerformClick();
 						return;
@@ -68,6 +74,10 @@ namespace Talrelor.DALLENOR.Tests
 				CalcSysParams row = (CalcSysParams)custom.Items[0].Tag;
 				Assert.Equal(0.40, row.FlowRate, 3);
 				Assert.True(row.Pressure < ((CalcSysParams)list.Items[1].Tag).Pressure);
+
+				// A flow over the dialog's maximum is refused: OK adds nothing
+				Assert.False(ChangeFlow(results, 2.5f));
+				Assert.Single(custom.Items);
 
 				list.Items[1].Selected = true;
 				Assert.True(ChangeFlow(results, 2.0f));

@@ -14,7 +14,7 @@ namespace Talrelor.DALLENOR.Tests
 		/// Runs the action with a timer that answers the first modal window that opens by
 		/// pressing its named button, or closing it; returns the window's type name.
 		/// </summary>
-		static string Answer(string button, System.Action action)
+		internal static string Answer(string button, System.Action action)
 		{
 			string seen = null;
 			Timer timer = new Timer();

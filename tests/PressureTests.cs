@@ -38,12 +38,18 @@ namespace Talrelor.DALLENOR.Tests
 				Assert.Equal(string.Format("{0:0}", s.Pressure), scaled.SubItems[5].Text);
 				// About 8200 psi is over a 500 bar limit
 				Assert.True(s.Invalid);
-				results.Dispose();
+				results.Close();
 
 				// Back in psi, the box shows the same limit in psi
 				MainWindowTests.Field<ToolStripMenuItem>(mf, "mi_psi").PerformClick();
 				Assert.Equal(500 * 14.5037738, mf.toPump.MaxPressure, 0);
 				Assert.Equal(500, mf.MaxPressure, 6);
+
+				// A limit that the box refuses stops Calculate with its message
+				((Control)typeof(UPLCControl).GetField("maxPressure", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mf.toPump)).Text = "100000";
+				Assert.Equal("CalculatorDialog", MethodFileTests.Answer(null, delegate { MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick(); }));
+				Assert.Null(mf.ResultsForm);
+				Assert.True(mf.Enabled);
 			}
 			finally
 			{
