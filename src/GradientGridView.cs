@@ -56,6 +56,7 @@ namespace Talrelor.DALLENOR
         private bool duplicatetimes = false;
         private bool badcomposition = false;
         private bool watchCellEnter = false;
+        private Keys clipboardKey = Keys.None;
 
         public List<string> outputSolvents = new List<string>();
         private double _MaxFlow = 2;
@@ -506,6 +507,19 @@ namespace Talrelor.DALLENOR
 			}
         }
 
+        // Mono's bound grid, moving onto the row that its AddNew made, takes the row it left for
+        // the new row once more and adds a second one. The row goes into the table here instead,
+        // from the selected new row as TableNewRow expects, and becomes the current row.
+        protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+        {
+            int column = CurrentCellAddress.X;
+            ClearSelection();
+            e.Row.Cells[column].Selected = true;
+            DataTable table = ((DataSet)DataSource).Tables[DataMember];
+            table.Rows.Add(table.NewRow());
+            CurrentCell = this[column, e.Row.Index - 1];
+        }
+
         //Validate and also cause colors to display correctly (editing mode)
 		private void GradientGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
@@ -939,6 +953,25 @@ namespace Talrelor.DALLENOR
                     errorTooltip.Active = false;
                 }
             }
+        }
+
+        // Under Mono a text cell takes Ctrl+letter into its editor, and the letter's key-up comes
+        // after Ctrl's: Ctrl+C and Ctrl+V reach the KeyUp handler as they are pressed.
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            Keys key = (Keys)m.WParam.ToInt32();
+            if (m.Msg == 0x100 && !IsCurrentCellInEditMode && ModifierKeys == Keys.Control && (key == Keys.C || key == Keys.V))
+            {
+                clipboardKey = key;
+                GradientGridView_KeyUp(this, new KeyEventArgs(key | Keys.Control));
+                return true;
+            }
+            if (m.Msg == 0x101 && key == clipboardKey)
+            {
+                clipboardKey = Keys.None;
+                return true;
+            }
+            return base.ProcessKeyEventArgs(ref m);
         }
 
         // Do copy and paste of the cell values

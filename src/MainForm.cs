@@ -956,6 +956,17 @@ namespace Talrelor.DALLENOR
             Close();
         }
 
+        /// <summary>
+        /// Under Mono a window that is enabled again has no keyboard focus, and a click on its
+        /// active control does not give it back: the active control takes it again.
+        /// </summary>
+        protected override void OnEnabledChanged(EventArgs e)
+        {
+            base.OnEnabledChanged(e);
+            if (Enabled && ActiveControl != null)
+                ActiveControl.Focus();
+        }
+
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             e.Cancel = !SaveChangesAllowed();

@@ -69,6 +69,35 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		[Fact]
+		public void ARowTypedIntoTheNewRowIsOneRowFromThePreviousTimeAndFlow()
+		{
+			MainForm mf;
+			GradientGridView g = StartGradient(out mf);
+			try
+			{
+				Assert.True(Type(g, 0, "CompositionA", "95"));
+				// Entering the new row adds one row: the previous time + 1, the flow carried down
+				g.CurrentCell = g["Time", 1];
+				Assert.Equal(3, g.Rows.Count);
+				Assert.Equal(1.0, Cell(g, 1, "Time"));
+				Assert.Equal(1.0, Cell(g, 1, "Flow"));
+				Assert.True(Type(g, 1, "Time", "10"));
+				Assert.True(Type(g, 1, "CompositionA", "5"));
+				Assert.Equal(3, g.Rows.Count);
+				Assert.Equal(95.0, Cell(g, 1, "CompositionB"));
+
+				MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
+				Assert.IsType<GradientResultsForm>(mf.ResultsForm);
+				Assert.Equal(2, mf.calc.InputGradient.Entries.Count);
+				mf.ResultsForm.Close();
+			}
+			finally
+			{
+				mf.Dispose();
+			}
+		}
+
+		[Fact]
 		public void RefusesARepeatedTimeAFlowAboveTheSystemAndACompositionOutside0To100()
 		{
 			MainForm mf;
