@@ -270,6 +270,8 @@ namespace Talrelor.DALLENOR
         private void SetMethod(bool gradient)
         {
             lbl_k.Visible = ctb_k.Visible = !gradient;
+            // The table loses its new row first: under Mono the bound grid with a new row misses
+            // the row that ResetGradient adds to the emptied table.
             InputGradient.GradientMode = gradient;
             if (!gradient)
                 InputGradient.ResetGradient();
