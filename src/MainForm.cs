@@ -397,26 +397,24 @@ namespace Talrelor.DALLENOR
 
         private List<string> InputSolvents
         {
-            get
-            {
-                List<string> l = new List<string>();
-                int lines = inputPumpStyle.IsBinary ? 2 : 4;
-                for (int i = 0; i < lines; i++)
-                    l.Add(InputSolventIds[Math.Max(0, InputSolventBoxes[i].SelectedIndex)]);
-                return l;
-            }
+            get { return SelectedSolvents(InputSolventBoxes, InputSolventIds, inputPumpStyle); }
         }
 
         public List<string> OutputSolvents
         {
-            get
-            {
-                List<string> l = new List<string>();
-                int lines = outputPumpStyle.IsBinary ? 2 : 4;
-                for (int i = 0; i < lines; i++)
-                    l.Add(OutputSolventIds[Math.Max(0, OutputSolventBoxes[i].SelectedIndex)]);
-                return l;
-            }
+            get { return SelectedSolvents(OutputSolventBoxes, OutputSolventIds, outputPumpStyle); }
+        }
+
+        /// <summary>
+        /// The solvent of each line the pump uses: A and B, or A to D.
+        /// </summary>
+        private static List<string> SelectedSolvents(ComboBox[] boxes, string[] ids, PumpStyle pump)
+        {
+            List<string> l = new List<string>();
+            int lines = pump.IsBinary ? 2 : 4;
+            for (int i = 0; i < lines; i++)
+                l.Add(ids[Math.Max(0, boxes[i].SelectedIndex)]);
+            return l;
         }
 
         /// <summary>
