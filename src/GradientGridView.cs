@@ -140,8 +140,7 @@ namespace Talrelor.DALLENOR
             enabledDefaultFlowCellStyle.Format = string.Format("F{0}", flowPrecision);
             enabledDefaultCompositionCellStyle.Format = string.Format("F{0}", compPrecision);
 
-            readonlyCellStyle = new DataGridViewCellStyle(enabledDefaultCellStyle);
-            readonlyDefaultFlowCellStyle = new DataGridViewCellStyle(readonlyCellStyle);
+            readonlyDefaultFlowCellStyle = new DataGridViewCellStyle(enabledDefaultCellStyle);
             readonlyDefaultFlowCellStyle.Format = string.Format("F{0}", flowPrecision);
 
             disabledDefaultCellStyle = new DataGridViewCellStyle(enabledDefaultCellStyle);
@@ -481,7 +480,9 @@ namespace Talrelor.DALLENOR
 						}
 					}
 				}
+				columnHeaderFont.Dispose();
 			}
+			g.Dispose();
 
 			//put the "full" header text back in the column header
 			for (int i=0;i<Columns.Count;i++)
@@ -644,6 +645,8 @@ namespace Talrelor.DALLENOR
 
 					// Row auto-sizing is turned off while a cell is in error. CellEndEdit restores
 					// the saved mode.
+					if (this.AutoSizeRowsMode != DataGridViewAutoSizeRowsMode.None)
+						this.autoSizeRowsMode = this.AutoSizeRowsMode;
 					this.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.None;
 					DataGridViewCell cell = this[e.ColumnIndex,e.RowIndex];
                     cell.ErrorText = "ERROR TEXT PLACEHOLDER";
@@ -745,11 +748,11 @@ namespace Talrelor.DALLENOR
 							errorTooltip.Dispose();
 							errorTooltip = null;
 						}
+						// This restores the row auto-size mode that was turned off when the error
+						// was shown.
+						this.AutoSizeRowsMode = this.autoSizeRowsMode;
 					}
 				}
-				// This restores the row auto-size mode that was turned off when the error was
-				// shown.
-				this.AutoSizeRowsMode = this.autoSizeRowsMode;
 
                 AutoComplete.AutoCompleteComposition fillMode = AutoComplete.AutoCompleteMode;
 
@@ -891,8 +894,9 @@ namespace Talrelor.DALLENOR
                 if (OnDataModified != null)
                     OnDataModified(this, null);
             }
-            catch (Exception) //we only got an exception and nothing specific
+            catch (Exception ex) //we only got an exception and nothing specific
             {
+                TraceLog.WriteException(ex, "Error in GradientGridView.CellEndEdit");
             }
         }
 
@@ -1163,10 +1167,10 @@ namespace Talrelor.DALLENOR
                 string rw = reader.ReadLine();
                 while (rw != null)
                 {
-                    // Fields are split on both tab and comma, so a line of comma-separated values
-                    // is also accepted. A comma used as a decimal separator would split one number
-                    // into two fields.
-                    string[] cells = rw.Split('\t', ','); 
+                    // A line with tabs is split on them, and its numbers, as the tab-delimited copy
+                    // writes them in this culture, get the invariant decimal point; a line of
+                    // comma-separated values is split on the commas.
+                    string[] cells = rw.IndexOf('\t') >= 0 ? rw.Replace(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator, ".").Split('\t') : rw.Split(','); 
 					// A line needs at least Time, Flow, A and B. Shorter lines, such as a blank
 					// line, are dropped. A header line with enough fields is still written as a
 					// Row, and its non-numeric text then fails in the row loop below.

@@ -755,9 +755,12 @@ namespace Talrelor.DALLENOR
             {
                 if (!mf.calc.InitializeVariables())
                     return false;
-                // Only InitialParams is cleared here. The other result lists are appended to on
-                // every call.
+                // Each call starts the result lists afresh.
                 gradResults.InitialParams.Clear();
+                gradResults.MaxParams.Clear();
+                gradResults.ShortParams.Clear();
+                gradResults.ScaledHPLCParams.Clear();
+                gradResults.ScaledUPLCParams.Clear();
                 gradResults.InitialParams.Add(mf.calc.O);
 
                 ColumnDefinition col;
@@ -1323,6 +1326,9 @@ namespace Talrelor.DALLENOR
                 doc.PrinterSettings = pd.PrinterSettings;
                 doc.Print();
             }
+            titleFont.Dispose();
+            paragraphFont.Dispose();
+            underlineFont.Dispose();
         }
 
         void AddGradientPrint(PrintFormatter doc, GradientGridView ggv, bool isBinary, bool compGradient, bool isInput)

@@ -79,6 +79,12 @@ namespace Talrelor.DALLENOR
 			particleSize.DataSource = ds_ColumnInformation;
 			particleSize.DisplayMember = "ParticleSize.Displayed";
 			
+			// Allow user to type length, diameter in prep mode
+			columnLength.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
+			// Switched before the copy so typed values that are not in the lists are copied too.
+			// The getters and Validating handlers enforce the limits.
+			columnDiameter.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
+
 			// Copy during clone
 			HPLCControl hc = copyFrom as HPLCControl;
 			if(hc!=null)
@@ -90,12 +96,6 @@ namespace Talrelor.DALLENOR
 				this.ParticleSize = hc.ParticleSize;
 				this.InjectionVolume = hc.InjectionVolume;
 			}
-
-			// Allow user to type length, diameter in prep mode
-			columnLength.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
-			// Switched after the copy so the user can type values that are not in the lists. The
-			// getters and Validating handlers enforce the limits.
-			columnDiameter.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
 
 			setColumnVolume();
 		}
@@ -285,6 +285,9 @@ namespace Talrelor.DALLENOR
 			set 
 			{ 
 				columnDiameter.SelectedValue = value;
+				// No list item matched, so the value is shown as text, as for the length.
+				if (columnDiameter.SelectedIndex < 0)
+					columnDiameter.Text = value.ToString(DallenorResources.NumericFormat);
 				
 				if (!_outputMode)
 				{
@@ -654,7 +657,7 @@ namespace Talrelor.DALLENOR
 		{
 			if (OutputMode)
 			{
-				string s = columnLength.SelectedValue.ToString();
+				string s = Convert.ToString(columnLength.SelectedValue);
 			}
 			else
 			{

@@ -80,7 +80,8 @@ namespace Talrelor.DALLENOR
             clv_Results.Columns[4].Text = flowRateLabel.Text;
             clv_Results.Columns[5].Text = pressureLabel.Text;
             clv_Results.Columns[6].Text = injectionVolumeLabel.Text;
-            mf.ResultsForm = this;
+            if (mf != null)
+                mf.ResultsForm = this;
         }
 
         /// <summary>
@@ -95,8 +96,13 @@ namespace Talrelor.DALLENOR
             {
                 if (!mf.calc.InitializeISOVariables())
                     return false;
-                // Only InitialParams is cleared here; the other lists are appended to.
+                // Each call starts the result lists afresh.
                 isoResults.InitialParams.Clear();
+                isoResults.ScaledParamsWithPart.Clear();
+                isoResults.ScaledParamsWithoutPart.Clear();
+                isoResults.MaxParams.Clear();
+                isoResults.EqualParams.Clear();
+                isoResults.ShortParams.Clear();
                 isoResults.InitialParams.Add(mf.calc.O);
 
                 if (mf.OutputUPLC)
@@ -534,6 +540,9 @@ namespace Talrelor.DALLENOR
                 pd.PrinterSettings = pprintd.PrinterSettings;
                 pd.Print();
             }
+            resultsTitleFont.Dispose();
+            preText.Dispose();
+            preTextHeader.Dispose();
         }
 
         private void AddGradientPrint(PrintFormatter doc, GradientGridView ggv, bool isBinary, bool isInput)

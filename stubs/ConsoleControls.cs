@@ -272,6 +272,25 @@ namespace Talrelor.DALLENOR
 			}
 		}
 
+		private bool keepPosition;
+
+		/// <summary>
+		/// A cleared selection, a value not in the list, leaves the bound list's position as on
+		/// Windows; Mono moves it to -1, which the list makes its first item, and selects that.
+		/// </summary>
+		protected override void OnSelectedIndexChanged(System.EventArgs e)
+		{
+			bool keep = keepPosition;
+			keepPosition = SelectedIndex < 0 && FormattingEnabled;
+			base.OnSelectedIndexChanged(e);
+			keepPosition = keep;
+		}
+
+		protected override bool AllowSelection
+		{
+			get { return !keepPosition && base.AllowSelection; }
+		}
+
 		public BackgroundStyleType ConsoleBackStyle
 		{
 			get

@@ -33,6 +33,10 @@ namespace Talrelor.DALLENOR.Tests
 				Assert.Equal(0.613, scaled.FlowRate, 3);
 				Assert.Equal(0.69, scaled.InjectionVolume * 1000, 2);
 				Assert.Equal(0.208, ForColumn(results.isoResults.ScaledParamsWithoutPart, column).FlowRate, 3);
+				// A second run of the same window gives the same rows
+				int rows = results.isoResults.MaxParams.Count;
+				Assert.True(results.RunCalculations());
+				Assert.Equal(rows, results.isoResults.MaxParams.Count);
 
 				results.Close();
 				Assert.True(mf.Enabled);

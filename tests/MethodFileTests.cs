@@ -47,6 +47,9 @@ namespace Talrelor.DALLENOR.Tests
 				MainWindowTests.Field<RadioButton>(mf, "rb_OutputHPLC").Checked = true;
 				GradientTests.SetGradient(mf, GradientTests.Method);
 				mf.fromPump.ColumnLength = 100;
+				// Typed output sizes that the lists do not hold
+				mf.toPump.ColumnLength = 175;
+				mf.toPump.ColumnDiameter = 21.2;
 				Assert.True(mf.SaveFile(path));
 				Assert.False(mf.IsModified);
 
@@ -58,6 +61,8 @@ namespace Talrelor.DALLENOR.Tests
 				Assert.Equal(MainForm.CalculatorOutputMode.toHPLC, mf.CalcOutputMode);
 				Assert.True(MainWindowTests.Field<RadioButton>(mf, "rb_Gradient").Checked);
 				Assert.Equal(100, mf.fromPump.ColumnLength);
+				Assert.Equal(175, mf.toPump.ColumnLength);
+				Assert.Equal(21.2, mf.toPump.ColumnDiameter);
 				Assert.Equal(6, mf.InputGradient.Rows.Count);
 				Assert.Equal(11.5, (double)mf.InputGradient["Time", 3].Value);
 
