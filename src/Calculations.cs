@@ -429,9 +429,9 @@ namespace Talrelor.DALLENOR
 				
 				TestU *= 1.001;
 			}
-			// This uses TestU after the failing step, so the analysis time is about 0.1% shorter
-			// than at the stored flow rate.
-			OO.AnalTime = ((OO.k + 1) * OO.Column.Length / TestU) / 60;
+			// TestU has stepped once past the stored flow rate; the analysis time uses the last
+			// velocity that passed.
+			OO.AnalTime = ((OO.k + 1) * OO.Column.Length / (TestU / 1.001)) / 60;
 			OO.RunTime = OO.AnalTime;
 			OO.InjectionVolume = CalculateInjectionVolume(OO.Column);
 
@@ -523,10 +523,10 @@ namespace Talrelor.DALLENOR
 				double min = (percentAce1 < percentAce2) ? percentAce1 : percentAce2;
 				double max = (percentAce1 < percentAce2) ? percentAce2 : percentAce1;
 				// The code steps through integer organic percentages across the segment, tracking
-				// the maximum viscosity and averaging over the range. When the composition is
-				// flat, min equals max and the loop does not run, so the segment adds nothing to
-				// the average viscosity.
-				for (double k = Math.Floor(min); k < Math.Ceiling(max); k+=1.0)
+				// the maximum viscosity and averaging over the steps taken; a flat segment takes
+				// one step.
+				double steps = Math.Max(Math.Ceiling(max) - Math.Floor(min), 1);
+				for (double k = Math.Floor(min); k < Math.Floor(min) + steps; k+=1.0)
 				{
 					double H2O_A_M = (((k / 100) * ACN_A * Math.Pow(2.718282, ((1 - k / 100) * ACN_B)) + ((1 - k / 100) * MeOH_A * Math.Pow(2.718282, ((k / 100) * ACN_C)))) / 100);
 					double H2O_A_S = (((k / 100) * H2O_A * Math.Pow(2.718282, ((1 - k / 100) * H20_B)) + ((1 - k / 100) * MeOH_A * Math.Pow(2.718282, ((k / 100) * H20_C)))) / 100);
@@ -534,7 +534,7 @@ namespace Talrelor.DALLENOR
 					if (viscosity > InputSolvent.MaxViscosity)
 						InputSolvent.MaxViscosity = viscosity;
 					
-					intervalAverageViscosity += viscosity / (max - min);
+					intervalAverageViscosity += viscosity / steps;
 				}
 				GradientAveragedViscosity += (intervalAverageViscosity * deltaTime / StartTime);
 				GradientAveragedMeOH += ((InputGradient.Entries[i].CompMeth + InputGradient.Entries[i+1].CompMeth) / 2 * deltaTime / StartTime);
@@ -574,9 +574,9 @@ namespace Talrelor.DALLENOR
 			O.Plates = Math.Pow(O.Vr, 2.0)/VarSum;
 			// Peak capacity is 1 + sqrt(N)/4 * bΔφ / (bΔφ*t0/tG + 1).
 			O.Pc = 1 + Math.Pow(O.Plates, 0.5) / 4 * this.b * this.InputGradient.DeltaComposition / ((this.b * this.InputGradient.DeltaComposition) * t0 / this.InputGradient.RunTime + 1);
-			// uopt is the velocity at the minimum of the plate-height curve, sqrt(sngC)*Dm/dp. It
-			// must be set before MaxGradientCalc and ShortAnalysisGradientCalc use it.
-			uopt = Math.Pow(Calculations.sngC, 0.5) * O.Dm / OutputColumn.ParticleSize;
+			// uopt is the velocity at the minimum of the plate-height curve, sqrt(sngB*sngC)*Dm/dp.
+			// It must be set before MaxGradientCalc and ShortAnalysisGradientCalc use it.
+			uopt = Math.Pow(Calculations.sngB * Calculations.sngC, 0.5) * O.Dm / OutputColumn.ParticleSize;
 
 			return true;
 		}

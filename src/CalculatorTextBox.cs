@@ -226,6 +226,7 @@ namespace Talrelor.DALLENOR
 						RegistryKey key = Registry.LocalMachine;
 						key = key.OpenSubKey("SOFTWARE\\Talrelor\\Instruments");
 						string str = (string)key.GetValue("HTMLDirectory");
+						key.Close();
 						int index = str.IndexOf("HTML");
 						string fullpath = str.Remove(index,4);
 						schemapath = fullpath + "Bin\\" + validationSchema;
@@ -235,7 +236,7 @@ namespace Talrelor.DALLENOR
 						RegistryKey key = Registry.LocalMachine;
 						key = key.OpenSubKey("SOFTWARE\\Talrelor\\Instruments");
 						string str = (string)key.GetValue("HTMLDirectory");
-
+						key.Close();
 
 						// parse the file name for the instrument - make sure to match just
 						// the portion between the dash (-) and the period (.)
@@ -315,6 +316,15 @@ namespace Talrelor.DALLENOR
 			catch(XPathException ex)
 			{
 				TraceLog.WriteException(ex,"Error in CalculatorTextBox.Initialize");
+			}
+			catch(System.IO.IOException ex3)
+			{
+				TraceLog.WriteException(ex3,"Error in CalculatorTextBox.Initialize");
+			}
+			catch(NullReferenceException ex4)
+			{
+				// No registry key, or no element of that name in the schema
+				TraceLog.WriteException(ex4,"Error in CalculatorTextBox.Initialize");
 			}
 		}
 
@@ -759,10 +769,11 @@ namespace Talrelor.DALLENOR
 			this._Solvent = new SolventComposition(sp.Solvent);
 			this._GradientProfile = new GradientParameters(sp.GradientProfile);
 			this._Dm = sp.Dm;
-			// A copy uses the source's explicit t0 only where it differs from the value this new
-			// object would work out.
-			if (this.t0 != (sp.t0))
-				this._t0 = sp.t0;
+			this._Temperature = sp.Temperature;
+			this._Invalid = sp.Invalid;
+			this.invalidReasons = new List<string>(sp.invalidReasons);
+			// A t0 that was never set stays worked out from the copy's own flow and column.
+			this._t0 = sp._t0;
 		}
 
 

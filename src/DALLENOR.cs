@@ -61,8 +61,8 @@ namespace Talrelor.DALLENOR
 			else
 			{
 				// The resource name is the namespace prefix plus the same file name.
-				Stream xmlStream = entry.GetManifestResourceStream("Talrelor.DALLENOR." + MainForm.INSTRUMENTS_FILENAME);
-				doc.Load(xmlStream);
+				using (Stream xmlStream = entry.GetManifestResourceStream("Talrelor.DALLENOR." + MainForm.INSTRUMENTS_FILENAME))
+					doc.Load(xmlStream);
 			}
 
 			XmlNodeList xmlInstruments = doc.SelectNodes("//UPLC/Instrument");
@@ -82,7 +82,7 @@ namespace Talrelor.DALLENOR
 					// give Quaternary.
 					pump.solvents	= (solvents == 2) ? UPLCPump.Solvents.Binary : UPLCPump.Solvents.Quaternary;
 
-					pump.dwellVolume			= float.Parse(xmlInstrument["Dwell"].InnerText);
+					pump.dwellVolume			= float.Parse(xmlInstrument["Dwell"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 					pump.hasPreInjectorVolume	= bool.Parse(xmlInstrument["PreInjectorVolume"].InnerText);
 					pump.flowPrecision			= int.Parse(xmlInstrument["FlowPrecision"].InnerText);
 					pump.compPrecision			= int.Parse(xmlInstrument["CompPrecision"].InnerText);

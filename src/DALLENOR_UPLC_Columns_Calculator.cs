@@ -147,9 +147,11 @@ namespace Talrelor.DALLENOR
 		public void ChangeComposition(String solventName,double percentage)
 		{
 			if ((percentage<0)||(percentage>100)) throw new ArgumentOutOfRangeException("percentage");
-			// Only the default solvent changes: a CompositionPercentage of 100 becomes 70 for
-			// percentage 30.
-			DefaultSolvent.CompositionPercentage-=percentage;
+			// The named solvent takes the percentage and the default solvent gives up the
+			// difference: a CompositionPercentage of 100 becomes 70 for percentage 30.
+			Solvent named = (solventName == SolventMethanol.Name) ? SolventMethanol : SolventAcetonitrile;
+			DefaultSolvent.CompositionPercentage -= percentage - named.CompositionPercentage;
+			named.CompositionPercentage = percentage;
 		}
 		#endregion
 	}	

@@ -468,9 +468,7 @@ namespace Talrelor.DALLENOR
             InputGradient.EndEdit();
             GradientEntry initial = new GradientEntry(this, InputGradient, 0, fromPump);
             SolventComposition sc = new SolventComposition();
-            sc.SolventAcetonitrile.CompositionPercentage = initial.CompAce;
             sc.ChangeComposition(sc.SolventAcetonitrile.Name, initial.CompAce);
-            sc.SolventMethanol.CompositionPercentage = initial.CompMeth;
             sc.ChangeComposition(sc.SolventMethanol.Name, initial.CompMeth);
             calc.InputSolvent = sc;
         }

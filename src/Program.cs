@@ -52,6 +52,7 @@ namespace Talrelor.DALLENOR
                         Stream _assemblyStream = _assembly.GetManifestResourceStream(_resName);
                         byte[] _tempRawAssembly = new byte[_assemblyStream.Length];
                         _assemblyStream.Read(_tempRawAssembly, 0, _tempRawAssembly.Length);
+                        _assemblyStream.Close();
 
                         Assembly _newAssembly = Assembly.Load(_tempRawAssembly);
                         // When two resources share a simple name, the first one loaded wins.

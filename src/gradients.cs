@@ -57,16 +57,16 @@ namespace Talrelor.DALLENOR
         public void SetGradientParameters(GradientParameters gp)
         {
             // Only the list is copied, so both gradients share the same GradientEntry instances.
-            // Reading gp.Entries also refreshes gp's own change-detection snapshot.
             _Entries = new List<GradientEntry>(gp.Entries);
             // The getters used here can trigger a recalc on gp before the values are copied.
-            // InitialHold, StartLine, EndLine and the initialized flag are not copied, so this
-            // instance recalculates on its first RunTime read.
+            // InitialHold, StartLine and EndLine are not copied, so this instance is marked to
+            // recalculate them on its first read.
             _InitialCompositionOrganic = gp.InitialCompositionOrganic;
             _EndCompositionOrganic = gp.EndCompositionOrganic;
             _RunTime = gp.RunTime;
             _PreInjectorDelay = gp.PreInjectorDelay;
             _GradientHold = gp.GradientHold;
+            initialized = false;
         }
         #endregion Class Constructors
 
@@ -80,7 +80,7 @@ namespace Talrelor.DALLENOR
         /// <summary>
         /// The list of gradient entries that comprise a gradient; changes to this list can lead to recalcs.
         /// </summary>
-        public List<GradientEntry> Entries { get { oldEntries = new List<GradientEntry>(_Entries); return _Entries; } set { _Entries = value; } }
+        public List<GradientEntry> Entries { get { return _Entries; } set { _Entries = value; } }
         /// <summary>
         /// The initial composition of organic component of the mobile phase; makes a recalc if gradient has been marked for recalc.
         /// </summary>
@@ -106,7 +106,7 @@ namespace Talrelor.DALLENOR
         public double RunTime
         {
             // Recalc is forced when the list behind Entries has been replaced, or when it differs
-            // in count or content from the snapshot taken on the last Entries read. Contains uses
+            // in count or content from the snapshot taken by the last recalc. Contains uses
             // GradientEntry's default reference equality, so an entry edited in place is not
             // detected here.
             get { if (initialized && oldEntries.GetHashCode() != _Entries.GetHashCode()) { if (oldEntries.Count == _Entries.Count) { foreach (GradientEntry ge in oldEntries) { if (!_Entries.Contains(ge)) { initialized = false; break; } } } else { initialized = false; } } if (!initialized) CalculateRunTime(); return _RunTime; }
@@ -135,6 +135,7 @@ namespace Talrelor.DALLENOR
             // And results in a wash (column cleaning) gradient, we need to work our way back to the 
             // initial conditions in order to calculate RunTime.
             initialized = false;                            // gets set to true if the gradient is found properly formed, below
+            oldEntries = new List<GradientEntry>(_Entries);  // the entries this calculation is made from
 
             // we need at least two lines to have a segment
             if (Entries.Count <= 1) return false;
@@ -159,11 +160,13 @@ namespace Talrelor.DALLENOR
             double dblThisOrganic = thisGE.CompAce + thisGE.CompMeth;
             double dblLastOrganic = lastGE.CompAce + lastGE.CompMeth;
             // Exact equality is used here, while the scan below treats changes within 0.1% as
-            // flat. A tiny first-step drift therefore leaves InitialHold at its previous value.
+            // flat. A tiny first-step drift therefore gives no initial hold.
             if (dblThisOrganic == dblLastOrganic)
             {
                 _InitialHold = thisGE.Time;
             }
+            else
+                _InitialHold = 0.0;
 
             // start assuming the gradient starts at line zero
             _StartLine = 0;
@@ -321,11 +324,10 @@ namespace Talrelor.DALLENOR
         {
             // directly update to avoid a transient recalculation on _CompensateSegment assignment
             _Time = ge.Time;
-            // The segment delta in percent organic is not copied, so the copy's SegmentSlope
-            // recalculates as zero. CompensateSegment is then set by CalculateSegment, overriding
-            // the value just copied.
+            // CompensateSegment is set again by CalculateSegment, from the copied segment.
             _FlowRate = ge.FlowRate;
             _SegmentDuration = ge.SegmentDuration;
+            _SegmentDeltaPercentOrganic = ge.SegmentDeltaPercentOrganic;
             _CompositionA = ge.CompAqueous;
             _CompositionB = ge.CompAce;
             _CompositionC = ge.CompMeth;

@@ -23,6 +23,7 @@ namespace Talrelor.DALLENOR.Tests
 		}
 
 		internal static readonly double[,] Method = { { 0, 1.0, 95, 5 }, { 10, 1.0, 5, 95 }, { 11, 1.0, 5, 95 }, { 11.5, 1.0, 95, 5 }, { 15, 1.0, 95, 5 } };
+		static readonly double[,] Held = { { 0, 1.0, 95, 5 }, { 2, 1.0, 95, 5 }, { 12, 1.0, 5, 95 }, { 13, 1.0, 5, 95 }, { 14, 1.0, 95, 5 } };
 
 		[Fact]
 		public void HPLCToUPLCScalesFlowAndRampDuration()
@@ -44,6 +45,10 @@ namespace Talrelor.DALLENOR.Tests
 				Assert.Equal(95, end.CompAce);
 				double ratio = (5 * 0.21 * 0.21) / (15 * 0.46 * 0.46) * 1.0 / scaled.FlowRate;
 				Assert.Equal(ratio * 10, end.Time - start.Time, 2);
+				// A second run of the same window gives the same rows
+				int rows = results.gradResults.ScaledUPLCParams.Count;
+				Assert.True(results.RunCalculations());
+				Assert.Equal(rows, results.gradResults.ScaledUPLCParams.Count);
 				results.Dispose();
 			}
 			finally
@@ -60,16 +65,22 @@ namespace Talrelor.DALLENOR.Tests
 			{
 				MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
 				mf.ResultsForm.Close();
-				SetGradient(mf, Method);
 				double[] first = null;
-				for (int run = 0; run < 2; run++)
+				// A gradient with an initial hold before leaves no hold behind
+				foreach (double[,] rows in new[] { Held, Method, Held, Method })
 				{
+					SetGradient(mf, rows);
 					MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
 					GradientResultsForm results = (GradientResultsForm)mf.ResultsForm;
 					ColumnDefinition column = mf.SelectedColumns[0];
-					double[] figures = { IsocraticTests.ForColumn(results.gradResults.ScaledUPLCParams, column).Pc,
+					CalcSysParams scaled = IsocraticTests.ForColumn(results.gradResults.ScaledUPLCParams, column);
+					double[] figures = { scaled.Pc, scaled.GradientProfile.Entries[1].Time,
 						IsocraticTests.ForColumn(results.gradResults.MaxParams, column).FlowRate };
 					results.Close();
+					if (rows == Held)
+						continue;
+					// With no hold, the times keep the method's proportions
+					Assert.Equal(10.0 / 15, scaled.GradientProfile.Entries[1].Time / scaled.GradientProfile.Entries[4].Time, 6);
 					Assert.Equal(first ?? figures, figures);
 					first = figures;
 				}
@@ -99,6 +110,26 @@ namespace Talrelor.DALLENOR.Tests
 			Assert.Equal(3, g.EndLine);
 			Assert.Equal(1, g.InitialHold);
 			Assert.Equal(0.9, g.DeltaComposition, 6);
+			// The entries as changed, not as last read, decide the recalculation
+			g.Entries.RemoveAt(5);
+			Assert.Equal(5, g.Entries.Count);
+			Assert.Equal(13, g.RunTime);
+		}
+
+		[Fact]
+		public void TheViscosityAveragedOverAHalfPercentRampIsNoMoreThanItsPeak()
+		{
+			MainForm mf = MainWindowTests.Start();
+			try
+			{
+				SetGradient(mf, new double[,] { { 0, 1.0, 90, 10 }, { 10, 1.0, 89.5, 10.5 }, { 11, 1.0, 89.5, 10.5 } });
+				Assert.True(mf.calc.InitializeVariables());
+				Assert.True(mf.calc.InputSolvent.AverageViscosity <= mf.calc.InputSolvent.MaxViscosity);
+			}
+			finally
+			{
+				mf.Dispose();
+			}
 		}
 
 		[Fact]

@@ -13,6 +13,17 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void UnitsReachTheResultsAndTheBoxLimitReachesTheEnvelope()
 		{
+			// A box whose schema cannot be read is still made, with no exception
+			Exception thrown = null;
+			System.Threading.ThreadExceptionEventHandler caught = delegate (object sender, System.Threading.ThreadExceptionEventArgs e) { thrown = e.Exception; };
+			Application.ThreadException += caught;
+			CalculatorTextBox box = new CalculatorTextBox();
+			box.ValidationSchema = "DallenorBSM-missing.xsd";
+			box.CreateControl();
+			Application.ThreadException -= caught;
+			box.Dispose();
+			Assert.Null(thrown);
+
 			MainForm mf = MainWindowTests.Start();
 			try
 			{
@@ -44,6 +55,17 @@ namespace Talrelor.DALLENOR.Tests
 				MainWindowTests.Field<ToolStripMenuItem>(mf, "mi_psi").PerformClick();
 				Assert.Equal(500 * 14.5037738, mf.toPump.MaxPressure, 0);
 				Assert.Equal(500, mf.MaxPressure, 6);
+
+				// A 150 mm column passes a 5000 psi limit already at its optimum: its maximum peak capacity rows are flagged
+				mf.toPump.ColumnLength = 150;
+				mf.toPump.MaxPressure = 5000;
+				typeof(UPLCControl).GetMethod("maxPressure_Leave", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(mf.toPump, new object[] { null, EventArgs.Empty });
+				GradientTests.SetGradient(mf, GradientTests.Method);
+				MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
+				GradientResultsForm gradient = (GradientResultsForm)mf.ResultsForm;
+				Assert.True(IsocraticTests.ForColumn(gradient.gradResults.MaxParams, mf.SelectedColumns[0]).Invalid);
+				gradient.Close();
 
 				// A limit that the box refuses stops Calculate with its message
 				((Control)typeof(UPLCControl).GetField("maxPressure", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mf.toPump)).Text = "100000";

@@ -31,5 +31,20 @@ namespace Talrelor.DALLENOR.Tests
 			Assert.True(hq.IsQuaternary && hq.IsHPLC && !hq.IsBinary && !hq.IsUPLC);
 			Assert.Equal("UPLC (BSM)", ub.ToString());
 		}
+
+		[Fact]
+		public void InstrumentsReadTheSameInACultureWithDecimalCommas()
+		{
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal(0.1, ((UPLCPump)new UPLCPumpTypes()["BSM"]).dwellVolume, 6);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
 	}
 }
