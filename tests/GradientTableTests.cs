@@ -63,17 +63,11 @@ namespace Talrelor.DALLENOR.Tests
 				Assert.Equal(95.0, Cell(g, 2, "CompositionB"));
 
 				// The tab-delimited copy, written with decimal commas, pastes back the same
-				System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-				System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-				try
+				RulesTests.WithDecimalCommas(delegate
 				{
 					g.CopyTable(true);
 					MethodFileTests.Answer(null, delegate { Paste(g, Clipboard.GetText(), false); });
-				}
-				finally
-				{
-					System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-				}
+				});
 				Assert.Equal(4, g.Rows.Count);
 				Assert.Equal(1.0, Cell(g, 2, "Flow"));
 				Assert.Equal(95.0, Cell(g, 2, "CompositionB"));

@@ -10,6 +10,13 @@ namespace Talrelor.DALLENOR.Tests
 	/// </summary>
 	public class PressureTests
 	{
+		// Leaves the UPLC panel's pressure box, which hands its limit to the main window
+		static void LeaveMaxPressure(MainForm mf)
+		{
+			typeof(UPLCControl).GetMethod("maxPressure_Leave", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(mf.toPump, new object[] { null, EventArgs.Empty });
+		}
+
 		[Fact]
 		public void UnitsReachTheResultsAndTheBoxLimitReachesTheEnvelope()
 		{
@@ -35,8 +42,7 @@ namespace Talrelor.DALLENOR.Tests
 
 				// A lower limit typed into the box reaches the envelope when the box is left
 				mf.toPump.MaxPressure = 500;
-				typeof(UPLCControl).GetMethod("maxPressure_Leave", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(mf.toPump, new object[] { null, EventArgs.Empty });
+				LeaveMaxPressure(mf);
 				Assert.Equal(500, mf.MaxPressure, 6);
 				Assert.Equal(500, mf.calc.Envelope.MaxPressure(0.6), 6);
 
@@ -59,8 +65,7 @@ namespace Talrelor.DALLENOR.Tests
 				// A 150 mm column passes a 5000 psi limit already at its optimum: its maximum peak capacity rows are flagged
 				mf.toPump.ColumnLength = 150;
 				mf.toPump.MaxPressure = 5000;
-				typeof(UPLCControl).GetMethod("maxPressure_Leave", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(mf.toPump, new object[] { null, EventArgs.Empty });
+				LeaveMaxPressure(mf);
 				GradientTests.SetGradient(mf, GradientTests.Method);
 				MainWindowTests.Field<Button>(mf, "btn_Calculate").PerformClick();
 				GradientResultsForm gradient = (GradientResultsForm)mf.ResultsForm;

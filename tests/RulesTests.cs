@@ -35,11 +35,17 @@ namespace Talrelor.DALLENOR.Tests
 		[Fact]
 		public void InstrumentsReadTheSameInACultureWithDecimalCommas()
 		{
+			WithDecimalCommas(delegate { Assert.Equal(0.1, ((UPLCPump)new UPLCPumpTypes()["BSM"]).dwellVolume, 6); });
+		}
+
+		// Runs the action in a culture that writes decimal commas
+		internal static void WithDecimalCommas(System.Action action)
+		{
 			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
 			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
 			try
 			{
-				Assert.Equal(0.1, ((UPLCPump)new UPLCPumpTypes()["BSM"]).dwellVolume, 6);
+				action();
 			}
 			finally
 			{
