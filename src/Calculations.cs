@@ -61,11 +61,11 @@ namespace Talrelor.DALLENOR
 		}
 		public static SystemType GetSystemType(MainForm.CalculatorInputMode mode)
 		{
-			return (SystemType) ((mode == MainForm.CalculatorInputMode.fromHPLC) ? 0: 1);
+			return (mode == MainForm.CalculatorInputMode.fromHPLC) ? SystemType.HPLC : SystemType.UPLC;
 		}
 		public static SystemType GetSystemType(MainForm.CalculatorOutputMode mode)
 		{
-			return (SystemType) ((mode == MainForm.CalculatorOutputMode.toHPLC) ? 0: 1);
+			return (mode == MainForm.CalculatorOutputMode.toHPLC) ? SystemType.HPLC : SystemType.UPLC;
 		}
 
 		public static double GetSigma(SystemType sType, bool gradient)
@@ -119,30 +119,30 @@ namespace Talrelor.DALLENOR
 			double a;
 
 			double temp = InputSolvent.Temperature; 
-			double H2O_A = (-0.0000002797 * Math.Pow(temp,4))	+ (0.00004432 * Math.Pow(temp,3)) - (0.002403 * Math.Pow(temp,2))	+ (0.04445 * temp)	+ 0.3667;
+			double MeOH_A = (-0.0000002797 * Math.Pow(temp,4))	+ (0.00004432 * Math.Pow(temp,3)) - (0.002403 * Math.Pow(temp,2))	+ (0.04445 * temp)	+ 0.3667;
 			double ACN_A = (-0.00000002331 * Math.Pow(temp,4)) + (0.000004709 * Math.Pow(temp,3)) - (0.0002696 * Math.Pow(temp,2))	+ (0.0007179 * temp) + 0.4336;
-			double MeOH_A = (-0.0000002751 * Math.Pow(temp,4))	+ (0.00004085 * Math.Pow(temp,3)) - (0.001903 * Math.Pow(temp,2))	+ (0.01451 * temp)	+ 1.187;
+			double H2O_A = (-0.0000002751 * Math.Pow(temp,4))	+ (0.00004085 * Math.Pow(temp,3)) - (0.001903 * Math.Pow(temp,2))	+ (0.01451 * temp)	+ 1.187;
 
-			double H20_B = 0.000000001098 * Math.Pow(temp,6)	-	0.0000003210 * Math.Pow(temp,5)	+	0.00003448	* Math.Pow(temp,4)	-	0.001757	* Math.Pow(temp,3)	+	0.04463	* Math.Pow(temp,2)	-	0.5415	* temp + 4.398;
-			double H20_C = -0.0000000011451 * Math.Pow(temp,6)	+	0.00000033175 * Math.Pow(temp,5)	-	0.000035447 * Math.Pow(temp,4)	+	0.0018029 * Math.Pow(temp,3)	-	0.04578	* Math.Pow(temp,2)	+	0.53924	* temp - 0.84827;
+			double MeOH_B = 0.000000001098 * Math.Pow(temp,6)	-	0.0000003210 * Math.Pow(temp,5)	+	0.00003448	* Math.Pow(temp,4)	-	0.001757	* Math.Pow(temp,3)	+	0.04463	* Math.Pow(temp,2)	-	0.5415	* temp + 4.398;
+			double MeOH_C = -0.0000000011451 * Math.Pow(temp,6)	+	0.00000033175 * Math.Pow(temp,5)	-	0.000035447 * Math.Pow(temp,4)	+	0.0018029 * Math.Pow(temp,3)	-	0.04578	* Math.Pow(temp,2)	+	0.53924	* temp - 0.84827;
 
 			double ACN_B = 0.0000000093778	* Math.Pow(temp,6)	-	0.0000020723	* Math.Pow(temp,5)	+	0.00018355 * Math.Pow(temp,4)	-	0.0082356 * Math.Pow(temp,3)	+	0.19383	* Math.Pow(temp,2)	-	2.2278	* temp + 11.805;
 			double ACN_C = -0.000000013876	* Math.Pow(temp,6)	+	0.0000032107	* Math.Pow(temp,5)	-	0.00029791	* Math.Pow(temp,4)	+	0.013986	* Math.Pow(temp,3)	-	0.3435	* Math.Pow(temp,2)	+	4.0888	* temp - 18.701;
 
-			double percentMeOH = InputSolvent.DefaultSolvent.CompositionPercentage;
-			// These mix the aqueous and acetonitrile base viscosities with the methanol one,
-			// weighting each by an exponential of the methanol fraction. At 0% methanol H2O_A
-			// reduces to its pure value / 100, and at 100% to MeOH_A / 100.
-			H2O_A = ((1 - percentMeOH / 100) * H2O_A * Math.Pow(2.718282, ((percentMeOH / 100) * H20_B)) + ((percentMeOH / 100) * MeOH_A * Math.Pow(2.718282, ((1 - percentMeOH / 100) * H20_C)))) / 100;
-			ACN_A = ((1 - percentMeOH / 100) * ACN_A * Math.Pow(2.718282, ((percentMeOH / 100) * ACN_B)) + ((percentMeOH / 100) * MeOH_A * Math.Pow(2.718282, ((1 - percentMeOH / 100) * ACN_C)))) / 100;
+			double percentAqueous = InputSolvent.DefaultSolvent.CompositionPercentage;
+			// These mix the methanol and acetonitrile base viscosities with the water one,
+			// weighting each by an exponential of the aqueous fraction. At 0% aqueous MeOH_A
+			// reduces to its pure value / 100, and at 100% to H2O_A / 100.
+			MeOH_A = ((1 - percentAqueous / 100) * MeOH_A * Math.Pow(2.718282, ((percentAqueous / 100) * MeOH_B)) + ((percentAqueous / 100) * H2O_A * Math.Pow(2.718282, ((1 - percentAqueous / 100) * MeOH_C)))) / 100;
+			ACN_A = ((1 - percentAqueous / 100) * ACN_A * Math.Pow(2.718282, ((percentAqueous / 100) * ACN_B)) + ((percentAqueous / 100) * H2O_A * Math.Pow(2.718282, ((1 - percentAqueous / 100) * ACN_C)))) / 100;
 
 			double averagePercentACN = 0;
 			// At 100% default solvent the ratio is not computed, which avoids a 0/0 when both
-			// organic percentages are zero. The viscosity then comes only from the H2O_A branch.
-			if (percentMeOH != 100)
+			// organic percentages are zero. The viscosity then comes only from the MeOH_A branch.
+			if (percentAqueous != 100)
 				averagePercentACN = InputSolvent.SolventAcetonitrile.CompositionPercentage / (InputSolvent.SolventAcetonitrile.CompositionPercentage + InputSolvent.SolventMethanol.CompositionPercentage);
 
-			InputSolvent.MaxViscosity = (averagePercentACN * ACN_A + (1 - averagePercentACN) * H2O_A);
+			InputSolvent.MaxViscosity = (averagePercentACN * ACN_A + (1 - averagePercentACN) * MeOH_A);
 			O.Dm = 7.4e-8 * Math.Pow(2.6 * InputSolvent.MolecularWeight, 0.5) * (273.16 + temp) / (100 * InputSolvent.MaxViscosity * Math.Pow(InputColumn.MWofSample, 0.6));
 			double OSigma;
 			double OTau;
@@ -213,25 +213,25 @@ namespace Talrelor.DALLENOR
 			return true;
 		}
 
-		public CalcSysParams ScaledIsoCalc(ColumnDefinition inputColumn, Calculations.SystemType type)
+		public CalcSysParams ScaledIsoCalc(ColumnDefinition outputColumn, Calculations.SystemType type)
 		{
-			double unadjustedFlowrate = O.FlowRate;
+			double scaledFlowRate = O.FlowRate;
 			switch(type)
 			{
 				case SystemType.HPLC:
 					// For HPLC the flow scales only with cross-sectional area, which keeps linear
 					// velocity constant. For UPLC it is also multiplied by the old-to-new particle
 					// size ratio, so halving dp doubles the velocity.
-					unadjustedFlowrate = O.FlowRate * (inputColumn.CrossSectionalArea / O.Column.CrossSectionalArea);
+					scaledFlowRate = O.FlowRate * (outputColumn.CrossSectionalArea / O.Column.CrossSectionalArea);
 					break;
 				case SystemType.UPLC:
-					unadjustedFlowrate = O.FlowRate * (inputColumn.CrossSectionalArea / O.Column.CrossSectionalArea) * (O.Column.ParticleSize / inputColumn.ParticleSize);
+					scaledFlowRate = O.FlowRate * (outputColumn.CrossSectionalArea / O.Column.CrossSectionalArea) * (O.Column.ParticleSize / outputColumn.ParticleSize);
 					break;
 				default:
-					unadjustedFlowrate = O.FlowRate;
+					scaledFlowRate = O.FlowRate;
 					break;
 			}
-			return ScaledIsoCalc(inputColumn, unadjustedFlowrate);
+			return ScaledIsoCalc(outputColumn, scaledFlowRate);
 		}
 
 		public CalcSysParams ScaledIsoCalc(ColumnDefinition outputColumn, double adjustedFlowRate)
@@ -337,7 +337,6 @@ namespace Talrelor.DALLENOR
 			OTau = GetTau(GetSystemType(mf.CalcOutputMode), false);
 			
 			double testU = this.uM;
-			int index = 0;
 			// The velocity starts at the plate maximum uM and rises by 0.1% per step until the
 			// plate count drops to the input column's value or the envelope is left.
 			// ProposedPlates starts at 1e6 so that the loop body runs at least once.
@@ -356,8 +355,6 @@ namespace Talrelor.DALLENOR
 
 				if (OO.Pressure > GetScaledMaxPressure(OO.FlowRate) || OO.FlowRate > mf.MaxFlowRate)
 					break;
-
-				index++;
 			}
 		
 			// The last trial is accepted if it reaches 98% of the input plates. This tolerance
@@ -370,7 +367,7 @@ namespace Talrelor.DALLENOR
 			else
 			{
 				OO.Plates = ProposedPlates;
-				OO.RunTime = ((double)(OO.k + 1) * OO.Column.Length / testU) / 60; 
+				OO.RunTime = ((OO.k + 1) * OO.Column.Length / testU) / 60; 
 				OO.Pressure = (OO.FlowRate/60) * this.InputSolvent.MaxViscosity * OO.Column.Length / OO.Column.CrossSectionalArea * 1250 / (Math.Pow(OO.Dp, 2)) / 1000000;
 				if (mf.OutputUPLC && this.AdjustForSystemPressure)
 					OO.Pressure += (InputSolvent.MaxViscosity / Calculations.ViscWat20C) * OO.FlowRate * SystemPressureAdjustment;	//adjust the pressure for composition if it's a UPLC system
@@ -487,20 +484,20 @@ namespace Talrelor.DALLENOR
 			this.b = EluotropicDelta / (1 + 0.25 * (100-InputSolvent.SolventAcetonitrile.CompositionPercentage) / 100);
 
 			double temp = InputSolvent.Temperature; 
-			double H2O_A = (-0.0000002797 * Math.Pow(temp,4))	+ (0.00004432 * Math.Pow(temp,3)) - (0.002403 * Math.Pow(temp,2))	+ (0.04445 * temp)	+ 0.3667;
+			double MeOH_A = (-0.0000002797 * Math.Pow(temp,4))	+ (0.00004432 * Math.Pow(temp,3)) - (0.002403 * Math.Pow(temp,2))	+ (0.04445 * temp)	+ 0.3667;
 			double ACN_A = (-0.00000002331 * Math.Pow(temp,4)) + (0.000004709 * Math.Pow(temp,3)) - (0.0002696 * Math.Pow(temp,2))	+ (0.0007179 * temp) + 0.4336;
-			double MeOH_A = (-0.0000002751 * Math.Pow(temp,4))	+ (0.00004085 * Math.Pow(temp,3)) - (0.001903 * Math.Pow(temp,2))	+ (0.01451 * temp)	+ 1.187;
+			double H2O_A = (-0.0000002751 * Math.Pow(temp,4))	+ (0.00004085 * Math.Pow(temp,3)) - (0.001903 * Math.Pow(temp,2))	+ (0.01451 * temp)	+ 1.187;
 
-			double H20_B = 0.000000001098 * Math.Pow(temp,6)	-	0.0000003210 * Math.Pow(temp,5)	+	0.00003448	* Math.Pow(temp,4)	-	0.001757	* Math.Pow(temp,3)	+	0.04463	* Math.Pow(temp,2)	-	0.5415	* temp + 4.398;
-			double H20_C = -0.0000000011451 * Math.Pow(temp,6)	+	0.00000033175 * Math.Pow(temp,5)	-	0.000035447 * Math.Pow(temp,4)	+	0.0018029 * Math.Pow(temp,3)	-	0.04578	* Math.Pow(temp,2)	+	0.53924	* temp - 0.84827;
+			double MeOH_B = 0.000000001098 * Math.Pow(temp,6)	-	0.0000003210 * Math.Pow(temp,5)	+	0.00003448	* Math.Pow(temp,4)	-	0.001757	* Math.Pow(temp,3)	+	0.04463	* Math.Pow(temp,2)	-	0.5415	* temp + 4.398;
+			double MeOH_C = -0.0000000011451 * Math.Pow(temp,6)	+	0.00000033175 * Math.Pow(temp,5)	-	0.000035447 * Math.Pow(temp,4)	+	0.0018029 * Math.Pow(temp,3)	-	0.04578	* Math.Pow(temp,2)	+	0.53924	* temp - 0.84827;
 
 			double ACN_B = 0.0000000093778	* Math.Pow(temp,6)	-	0.0000020723	* Math.Pow(temp,5)	+	0.00018355 * Math.Pow(temp,4)	-	0.0082356 * Math.Pow(temp,3)	+	0.19383	* Math.Pow(temp,2)	-	2.2278	* temp + 11.805;
 			double ACN_C = -0.000000013876	* Math.Pow(temp,6)	+	0.0000032107	* Math.Pow(temp,5)	-	0.00029791	* Math.Pow(temp,4)	+	0.013986 * Math.Pow(temp,3)	-	0.3435	* Math.Pow(temp,2)	+	4.0888	* temp - 18.701;
 
-			// StartTime is the span of the gradient between StartLine and EndLine. Each segment is
-			// weighted by deltaTime/StartTime, so the weights add up to 1; a zero span divides by
+			// gradientSpan is the time between StartLine and EndLine. Each segment is
+			// weighted by deltaTime/gradientSpan, so the weights add up to 1; a zero span divides by
 			// zero.
-			double StartTime = InputGradient.Entries[InputGradient.EndLine].Time - InputGradient.Entries[InputGradient.StartLine].Time;
+			double gradientSpan = InputGradient.Entries[InputGradient.EndLine].Time - InputGradient.Entries[InputGradient.StartLine].Time;
 
 			double GradientAveragedViscosity = 0;
 			double GradientAveragedMeOH = 0;
@@ -508,37 +505,37 @@ namespace Talrelor.DALLENOR
 			InputSolvent.MaxViscosity = 0;
 			for(int i = InputGradient.StartLine; i < InputGradient.EndLine; i++)
 			{
-				double percentAce1;
-				double percentAce2;
+				double percentOrganic1;
+				double percentOrganic2;
 
-				percentAce1 = InputGradient.Entries[i].CompAce + InputGradient.Entries[i].CompMeth;
-				percentAce2 = InputGradient.Entries[i+1].CompAce + InputGradient.Entries[i+1].CompMeth;
+				percentOrganic1 = InputGradient.Entries[i].CompAce + InputGradient.Entries[i].CompMeth;
+				percentOrganic2 = InputGradient.Entries[i+1].CompAce + InputGradient.Entries[i+1].CompMeth;
 				double averagePercentACN = 0;
 
 				// If both ends of a segment have no organic, this is 0/0 and yields NaN.
-				averagePercentACN = (InputGradient.Entries[i].CompAce + InputGradient.Entries[i+1].CompAce) / (percentAce2 + percentAce1);
+				averagePercentACN = (InputGradient.Entries[i].CompAce + InputGradient.Entries[i+1].CompAce) / (percentOrganic2 + percentOrganic1);
 
 				double deltaTime = InputGradient.Entries[i+1].Time - InputGradient.Entries[i].Time;			
 				double intervalAverageViscosity = 0;
-				double min = (percentAce1 < percentAce2) ? percentAce1 : percentAce2;
-				double max = (percentAce1 < percentAce2) ? percentAce2 : percentAce1;
+				double min = (percentOrganic1 < percentOrganic2) ? percentOrganic1 : percentOrganic2;
+				double max = (percentOrganic1 < percentOrganic2) ? percentOrganic2 : percentOrganic1;
 				// The code steps through integer organic percentages across the segment, tracking
 				// the maximum viscosity and averaging over the steps taken; a flat segment takes
 				// one step.
 				double steps = Math.Max(Math.Ceiling(max) - Math.Floor(min), 1);
-				for (double k = Math.Floor(min); k < Math.Floor(min) + steps; k+=1.0)
+				for (double percentOrganic = Math.Floor(min); percentOrganic < Math.Floor(min) + steps; percentOrganic+=1.0)
 				{
-					double H2O_A_M = (((k / 100) * ACN_A * Math.Pow(2.718282, ((1 - k / 100) * ACN_B)) + ((1 - k / 100) * MeOH_A * Math.Pow(2.718282, ((k / 100) * ACN_C)))) / 100);
-					double H2O_A_S = (((k / 100) * H2O_A * Math.Pow(2.718282, ((1 - k / 100) * H20_B)) + ((1 - k / 100) * MeOH_A * Math.Pow(2.718282, ((k / 100) * H20_C)))) / 100);
-					double viscosity = averagePercentACN * H2O_A_M + (1 - averagePercentACN) * H2O_A_S;
+					double acnWaterViscosity = (((percentOrganic / 100) * ACN_A * Math.Pow(2.718282, ((1 - percentOrganic / 100) * ACN_B)) + ((1 - percentOrganic / 100) * H2O_A * Math.Pow(2.718282, ((percentOrganic / 100) * ACN_C)))) / 100);
+					double meohWaterViscosity = (((percentOrganic / 100) * MeOH_A * Math.Pow(2.718282, ((1 - percentOrganic / 100) * MeOH_B)) + ((1 - percentOrganic / 100) * H2O_A * Math.Pow(2.718282, ((percentOrganic / 100) * MeOH_C)))) / 100);
+					double viscosity = averagePercentACN * acnWaterViscosity + (1 - averagePercentACN) * meohWaterViscosity;
 					if (viscosity > InputSolvent.MaxViscosity)
 						InputSolvent.MaxViscosity = viscosity;
 					
 					intervalAverageViscosity += viscosity / steps;
 				}
-				GradientAveragedViscosity += (intervalAverageViscosity * deltaTime / StartTime);
-				GradientAveragedMeOH += ((InputGradient.Entries[i].CompMeth + InputGradient.Entries[i+1].CompMeth) / 2 * deltaTime / StartTime);
-				GradientAveragedACN += ((InputGradient.Entries[i].CompAce + InputGradient.Entries[i+1].CompAce) / 2 * deltaTime / StartTime);
+				GradientAveragedViscosity += (intervalAverageViscosity * deltaTime / gradientSpan);
+				GradientAveragedMeOH += ((InputGradient.Entries[i].CompMeth + InputGradient.Entries[i+1].CompMeth) / 2 * deltaTime / gradientSpan);
+				GradientAveragedACN += ((InputGradient.Entries[i].CompAce + InputGradient.Entries[i+1].CompAce) / 2 * deltaTime / gradientSpan);
 			}
 
 			InputSolvent.AverageViscosity = GradientAveragedViscosity;
@@ -581,9 +578,9 @@ namespace Talrelor.DALLENOR
 			return true;
 		}
 
-		public CalcSysParams MaxGradientCalc(ColumnDefinition inputColumn)
+		public CalcSysParams MaxGradientCalc(ColumnDefinition column)
 		{
-			CalcSysParams OO = new CalcSysParams(inputColumn);
+			CalcSysParams OO = new CalcSysParams(column);
 			OO.k = O.k;
 			double OSigma;
 			double OTau;
@@ -672,7 +669,7 @@ namespace Talrelor.DALLENOR
 
 			double t0 = (OO.Column.Length / this.uopt);				// t0 is calculated using the optimum velocity
 			double lastT0 = 1000000;
-			double ProposedPlates = 0;
+			double ResultPc = 0;
 
 			double myNwithdelta = 0;
 			double vogtVariance = 0;
@@ -736,7 +733,7 @@ namespace Talrelor.DALLENOR
 
 						testRunTime = runTime;
 						if (testRunTime < .25)	newRunTime = testRunTime;
-						ProposedPlates = Pc;
+						ResultPc = Pc;
 					}
 					OO.FlowRate = OO.Column.V0 / (t0 / 60);
 					OO.Pressure = (OO.FlowRate/60) * InputSolvent.MaxViscosity * OO.Column.Length / OO.Column.CrossSectionalArea * 1000 / (Math.Pow(OO.Dp,2)) / 1000000;
@@ -748,7 +745,7 @@ namespace Talrelor.DALLENOR
 			}
 
 			OO.RunTime = runTime;
-			OO.Pc = ProposedPlates;
+			OO.Pc = ResultPc;
 
 			OO.InjectionVolume = CalculateInjectionVolume(OO.Column);
 
@@ -768,27 +765,27 @@ namespace Talrelor.DALLENOR
 			return OO;
 		}
 		
-		public CalcSysParams ScaledGradientCalc(ColumnDefinition inputColumn, Calculations.SystemType type)
+		public CalcSysParams ScaledGradientCalc(ColumnDefinition outputColumn, Calculations.SystemType type)
 		{
-			double unadjustedFlowrate = O.FlowRate;
+			double scaledFlowRate = O.FlowRate;
 			switch(type)
 			{
 				case SystemType.HPLC:
-					unadjustedFlowrate = O.FlowRate * (inputColumn.CrossSectionalArea / O.Column.CrossSectionalArea);
+					scaledFlowRate = O.FlowRate * (outputColumn.CrossSectionalArea / O.Column.CrossSectionalArea);
 					break;
 				case SystemType.UPLC:
-					unadjustedFlowrate = O.FlowRate * (inputColumn.CrossSectionalArea / O.Column.CrossSectionalArea) * (O.Column.ParticleSize / inputColumn.ParticleSize);
+					scaledFlowRate = O.FlowRate * (outputColumn.CrossSectionalArea / O.Column.CrossSectionalArea) * (O.Column.ParticleSize / outputColumn.ParticleSize);
 					break;
 				default:
-					unadjustedFlowrate = O.FlowRate;
+					scaledFlowRate = O.FlowRate;
 					break;
 			}
-			return ScaledGradientCalc(inputColumn, unadjustedFlowrate);
+			return ScaledGradientCalc(outputColumn, scaledFlowRate);
 		}
 
-		public CalcSysParams ScaledGradientCalc(ColumnDefinition inputColumn, double adjustedFlowRate)
+		public CalcSysParams ScaledGradientCalc(ColumnDefinition outputColumn, double adjustedFlowRate)
 		{
-			CalcSysParams OO = new CalcSysParams(inputColumn);
+			CalcSysParams OO = new CalcSysParams(outputColumn);
 			OO.k = O.k;
 			OO.FlowRate = adjustedFlowRate;
 			double OSigma;
@@ -865,10 +862,8 @@ namespace Talrelor.DALLENOR
 			OO.InjectionVolume = CalculateInjectionVolume(OO.Column);
 
 			GradientProfile(OO, oldFlowrate);
-			double p = GetScaledMaxPressure(OO.FlowRate);
-			double f = mf.MaxFlowRate;
 
-			// For HPLC output no limit flags are set, even though p and f are computed.
+			// For HPLC output no limit flags are set.
 			if (mf.OutputUPLC)
 			{
 				if (OO.Pressure > GetScaledMaxPressure(OO.FlowRate))
@@ -898,7 +893,7 @@ namespace Talrelor.DALLENOR
 				double delayVolume = mf.toPump.DwellVolume - newFD;
 				// A positive difference beyond 0.01 mL is given as a pre-injector delay, and a
 				// negative one becomes a gradient hold. Differences within ±0.01 produce neither.
-				if (delayVolume > Calculations.OSigmaGRAD) gp.PreInjectorDelay = delayVolume;
+				if (delayVolume > 0.01) gp.PreInjectorDelay = delayVolume;
 				else if (delayVolume < -0.01) gp.GradientHold = -delayVolume;
 			}
 		}
@@ -909,15 +904,12 @@ namespace Talrelor.DALLENOR
 			double InitialHold = 0;
 			double[] oldTimes = new double[O.GradientProfile.Entries.Count];
 			
-			double Volume = 0;
 			GradientEntry prevEntry = null;
 
 			double IH = O.GradientProfile.InitialHold * InputFlowRate;
 			if (mf.CalcOutputMode != MainForm.CalculatorOutputMode.toScale)
 				IH += mf.fromPump.DwellVolume;
 
-			double oldFD = mf.fromPump.DwellVolume / O.Column.EmptyVolume;
-			double newFD = mf.toPump.DwellVolume / np.Column.EmptyVolume;
 			// The initial hold volume, including the source dwell, is scaled by the void-volume
 			// ratio. The target dwell is then subtracted, because the target pump supplies that
 			// part itself.
@@ -960,9 +952,9 @@ namespace Talrelor.DALLENOR
 
 				// Segments shorter than 0.01 min are stretched to 0.01 min. Zero-length steps are
 				// kept.
-				if (prevEntry != null && (NewEntry.Time - prevEntry.Time) > 0 && (NewEntry.Time - prevEntry.Time) < Calculations.OSigmaGRAD)
+				if (prevEntry != null && (NewEntry.Time - prevEntry.Time) > 0 && (NewEntry.Time - prevEntry.Time) < 0.01)
 				{
-					NewEntry.Time = prevEntry.Time + Calculations.OSigmaGRAD;
+					NewEntry.Time = prevEntry.Time + 0.01;
 				}
 
 				NewEntry.FlowRate = np.FlowRate;
@@ -988,10 +980,9 @@ namespace Talrelor.DALLENOR
 				prevEntry = NewEntry;
 			}
 
-			GradientParameters aGradParams = tempGradParams;
-			np.GradientProfile = aGradParams;
+			np.GradientProfile = tempGradParams;
 			// The run time becomes the time of the last entry, replacing the value the caller set.
-			np.RunTime = aGradParams.Entries[aGradParams.Entries.Count-1].Time;
+			np.RunTime = tempGradParams.Entries[tempGradParams.Entries.Count-1].Time;
 		}
 
 		public void GradientProfile(CalcSysParams np, double oldFlowRate)	
@@ -1000,7 +991,7 @@ namespace Talrelor.DALLENOR
 			SetGradientOffset(tempGradParams, np);
 
 			double NewTime;
-			double u = oldFlowRate / np.FlowRate;
+			double timeScale = oldFlowRate / np.FlowRate;
 
 			GradientEntry prevEntry = null;
 
@@ -1009,7 +1000,7 @@ namespace Talrelor.DALLENOR
 				GradientEntry NewEntry = new GradientEntry();				// a new entry so that the old profile isn't overwritten
 
 				NewEntry.FlowRate = np.FlowRate;
-				NewEntry.Time = u * np.GradientProfile.Entries[i].Time;
+				NewEntry.Time = timeScale * np.GradientProfile.Entries[i].Time;
 				NewEntry.CompMeth = np.GradientProfile.Entries[i].CompMeth;
 				NewEntry.CompAce = np.GradientProfile.Entries[i].CompAce;
 				NewEntry.CompAqueous = np.GradientProfile.Entries[i].CompAqueous;
@@ -1032,9 +1023,8 @@ namespace Talrelor.DALLENOR
 				prevEntry = NewEntry;
 			}
 
-			GradientParameters aGradParams = tempGradParams;
-			np.GradientProfile = aGradParams;
-			np.RunTime = aGradParams.Entries[aGradParams.Entries.Count-1].Time;
+			np.GradientProfile = tempGradParams;
+			np.RunTime = tempGradParams.Entries[tempGradParams.Entries.Count-1].Time;
 		}
 
 		public double CalculateInjectionVolume(ColumnDefinition newColumn)

@@ -38,10 +38,10 @@ namespace Talrelor.DALLENOR
 			if (flowRate < 0.0 || flowRate > this.LoMaxPressureFlowRateLimit)
 				return 0.0;
 				
-			double a = this.HiMaxPressureBar;
+			double maxPressure = this.HiMaxPressureBar;
 			if (flowRate > this.HiMaxPressureFlowRateLimit)
-				a = this.slope * flowRate + this.intercept;
-			return a;
+				maxPressure = this.slope * flowRate + this.intercept;
+			return maxPressure;
 		}
 
 		public double Slope

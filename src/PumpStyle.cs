@@ -84,7 +84,7 @@ namespace Talrelor.DALLENOR
 		public bool IsHPLC
 		{
 			// A low nibble of zero means HPLC.
-			get {return (this.style & (_PumpStyle)0xF)==0;}
+			get {return (this.style & (_PumpStyle)0xF)==(_PumpStyle)_Technology.HPLC;}
 		}
 		public bool IsUPLC
 		{

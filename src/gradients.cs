@@ -149,7 +149,6 @@ namespace Talrelor.DALLENOR
             GradientEntry lastGE = Entries[0];
             _InitialCompositionOrganic = lastGE.CompAce + lastGE.CompMeth;
             _EndCompositionOrganic = _InitialCompositionOrganic;
-            double dblStartTime = 0.0;
 
             // start and end of the gradient have not been found yet
             bool isStartOfGradient = false;
@@ -190,7 +189,6 @@ namespace Talrelor.DALLENOR
                 {
                     _StartLine = i;
                     _EndLine = i;
-                    dblStartTime = thisGE.Time;
                 }
                 else if (dblThisOrganic - dblLastOrganic > 0.1 || dblThisOrganic - dblLastOrganic < -0.1)
                 {
