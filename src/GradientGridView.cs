@@ -10,7 +10,6 @@ using Talrelor.DALLENOR.Configuration;
 using System.Xml;
 using Talrelor.DALLENOR.Printing;
 using System.Globalization;
-using WChar = System.Char;
 
 namespace Talrelor.DALLENOR
 {
@@ -402,8 +401,7 @@ namespace Talrelor.DALLENOR
 		{
 			foreach(DataGridViewRow row in Rows)
 			{
-				string rowIndex = (row.Index + 1).ToString();
-				row.HeaderCell.Value = rowIndex;
+				row.HeaderCell.Value = (row.Index + 1).ToString();
 			}
 		}
 
@@ -427,7 +425,7 @@ namespace Talrelor.DALLENOR
 		public void ResizeColumns()
         {
             // Resizing is skipped when there is no first row or its time is null.
-            if (IsNullValue(0, 0))
+            if (IsNullValue(0, TimeColumn))
                 return;
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 
@@ -448,8 +446,8 @@ namespace Talrelor.DALLENOR
 			}
 
 			Graphics g = this.CreateGraphics();
-			// This is a fixed 10-pixel margin. It reuses the value of the column index constant.
-			int padding = CompGrColumn;
+			// This is a fixed 10-pixel margin.
+			int padding = 10;
 			//set each column width to the length of the Column header
 			for (int i=0;i<Columns.Count;i++)
 			{
@@ -501,9 +499,8 @@ namespace Talrelor.DALLENOR
 				if (this.TimeAutoIncrement)
 				{
 					int rowIndex = SelectedCells[0].RowIndex;
-					Object[] itemArray = e.Row.Table.Rows[rowIndex - 1].ItemArray;
-					double timeValue = (double) itemArray.GetValue(0);
-					e.Row[0] = timeValue + 1;
+					double timeValue = (double)e.Row.Table.Rows[rowIndex - 1][TimeColumn];
+					e.Row[TimeColumn] = timeValue + 1;
 				}
 			}
         }
@@ -602,8 +599,8 @@ namespace Talrelor.DALLENOR
                             AutoComplete.AutoCompleteComposition.ReservoirA )
 					{  // for RA autocompose mode only check decimal 
 
-                        for (int i = (int)GradientGridView.CompBColumn;
-                            i <= (int)GradientGridView.CompDColumn; i++)
+                        for (int i = GradientGridView.CompBColumn;
+                            i <= GradientGridView.CompDColumn; i++)
                         {
                             if (i == e.ColumnIndex)
                                 t += v * 10;
@@ -618,8 +615,8 @@ namespace Talrelor.DALLENOR
                         // summed. Columns to the right of the edited cell are ignored, because
                         // auto-complete will overwrite them.
                         t = Math.Floor((double)Rows[e.RowIndex].Cells[GradientGridView.CompAColumn].Value * 10);
-                        for (int i = (int)GradientGridView.CompBColumn;
-                            i <= (int)e.ColumnIndex; i++)
+                        for (int i = GradientGridView.CompBColumn;
+                            i <= e.ColumnIndex; i++)
 						{
 							if (i == e.ColumnIndex)
 								t += v * 10;
@@ -877,7 +874,7 @@ namespace Talrelor.DALLENOR
 				}
 
                 // if this is the time column, and not null, launch OnTimeModified
-                if (e.ColumnIndex == 0 && !IsNullValue(e.RowIndex, "Time"))
+                if (e.ColumnIndex == GradientGridView.TimeColumn && !IsNullValue(e.RowIndex, "Time"))
                 {
                     timeModifiedEventArgs t =
                         new timeModifiedEventArgs((Double)Rows[e.RowIndex].Cells["Time"].Value);
@@ -1319,7 +1316,7 @@ namespace Talrelor.DALLENOR
 			// More than one pasted row counts as a gradient. A single row is treated as an
 			// isocratic setting.
 			isGradient = rowNodes.Count > 1;
-			DataTable gradientTable2=null;
+			DataTable dataTable=null;
 			// The grid is unbound, without its new row, while its table is refilled: under Mono a
 			// bound grid misses rows loaded into an emptied table.
 			object source = DataSource;
@@ -1336,14 +1333,14 @@ namespace Talrelor.DALLENOR
 
                 // Get access to the datatable, since we're going to do
                 // a bunch of operations on it.
-				gradientTable2 = (DataTable) ((DataSet)source).
+				dataTable = ((DataSet)source).
 					Tables[member];
-				gradientTable2.Clear();
+				dataTable.Clear();
 
 				// Tell the datatable to accept the data in a batch mode
 				// This prevents notifications from being fired while we're
 				// importing the data.
-				gradientTable2.BeginLoadData();
+				dataTable.BeginLoadData();
             }
 
 			// These are the element names to read for each grid column. For example, water found
@@ -1353,7 +1350,7 @@ namespace Talrelor.DALLENOR
 			string indexC = string.Format("{0}",(char) ('A' + methIndex));
 			string indexD = string.Format("{0}",(char) ('A' + uncategorizedIndex));
 
-            double mybogusvolume=0.00;
+            double time=0.00;
             foreach (XmlNode rz in rowNodes)
             {
                 try
@@ -1365,9 +1362,9 @@ namespace Talrelor.DALLENOR
 					if (!double.TryParse(rz.SelectSingleNode("Time").InnerText, 
 								            NumberStyles.Float,
 								            NumberFormatInfo.InvariantInfo,
-								            out mybogusvolume))
-						mybogusvolume = 0;
-					values[TimeColumn] = mybogusvolume;
+								            out time))
+						time = 0;
+					values[TimeColumn] = time;
 
 					XmlNode flow = rz.SelectSingleNode("FlowRate");
 					// A missing or unparsable flow throws and aborts the whole paste with an
@@ -1448,10 +1445,10 @@ namespace Talrelor.DALLENOR
 
                         // Now we import into the table - we use Rows.Add instead of gradientDataTable
                         //in order to access the Control's table
-						gradientTable2.Rows.Add(values);
+						dataTable.Rows.Add(values);
 						// Each row is accepted as soon as it is added, so no pending changes
 						// remain.
-						gradientTable2.AcceptChanges();
+						dataTable.AcceptChanges();
 					}
                 }
                 catch (Exception)
@@ -1476,7 +1473,7 @@ namespace Talrelor.DALLENOR
 				foreach (DataGridViewCell c in this.SelectedCells)
 				    c.Selected = false;
 
-				gradientTable2.EndLoadData();
+				dataTable.EndLoadData();
 				DataSource = source;
 				DataMember = member;
 				AllowUserToAddRows = addRows;
@@ -1493,7 +1490,7 @@ namespace Talrelor.DALLENOR
         {
             if (asTabDelimited)
             {
-                string rowString = "";
+                string tableText = "";
                 // Document the name of the datatable we're using.
                 DataTable dataTable = GradientDataSet.Tables["GradientRow"];
 
@@ -1510,16 +1507,16 @@ namespace Talrelor.DALLENOR
 					string c2 = ((double)row["CompositionB"]).ToString(compFmt);
 					string c3 = ((double)row["CompositionC"]).ToString(compFmt);
 					string c4 = ((double)row["CompositionD"]).ToString(compFmt);
-					string gradient;
+					string rowString;
 					if(IsBinary)
-						gradient = string.Format("{0}\t{1}\t{2}\t{3}\n", time, flow, c1, c2);
+						rowString = string.Format("{0}\t{1}\t{2}\t{3}\n", time, flow, c1, c2);
 					else 
-						gradient = string.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}\n", time, flow, c1, c2, c3, c4);
+						rowString = string.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}\n", time, flow, c1, c2, c3, c4);
 
-					rowString += gradient;
+					tableText += rowString;
                 }
 
-                Clipboard.SetText(rowString);
+                Clipboard.SetText(tableText);
             }
             else
                 Clipboard.SetDataObject(GetClipboardContent(), true);
