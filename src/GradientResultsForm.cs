@@ -793,7 +793,7 @@ namespace Talrelor.DALLENOR
                                 double r1, r2;
 
                                 // solve quadratic
-                                SolveQuadratic(-0.0003350, 1, -entry.SegmentSlopeAlliance, out r1, out r2);
+                                SolveQuadratic(GradientEntry.QSMSlopeCoefficient, 1, -entry.SegmentSlopeAlliance, out r1, out r2);
                                 // choose root
                                 double root = r1;
                                 // The root must lie between SegmentSlopeAlliance and SegmentSlope.
@@ -819,28 +819,24 @@ namespace Talrelor.DALLENOR
                             }
                         }
                         mf.calc.InputGradient.Entries.Clear();
-                        foreach (var item in entries)
-                        {
-                            GradientEntry entry = item;
+                        foreach (GradientEntry entry in entries)
                             mf.calc.InputGradient.Entries.Add(entry);
-                        }
                         // The run time is taken from the last entry. With no entries the index is
                         // -1, the exception is caught below, and the method returns false.
-                        mf.calc.InputGradient.RunTime = (double)mf.calc.InputGradient.Entries[entries.Length - 1].Time;
+                        mf.calc.InputGradient.RunTime = mf.calc.InputGradient.Entries[entries.Length - 1].Time;
                         mf.calc.O.GradientProfile.SetGradientParameters(mf.calc.InputGradient);
                     }
                     foreach (ColumnDefinition column in columns)
                     {
-                        col = column;
-                        CalcSysParams s = mf.calc.MaxGradientCalc(col);
+                        CalcSysParams s = mf.calc.MaxGradientCalc(column);
                         // The MaxParams entry is created from s before s is given its own column
                         // definition and passed on to the short-analysis calculation.
                         gradResults.MaxParams.Add(new CalcSysParams(s));
 
-                        s.Column = new ColumnDefinition(col);
+                        s.Column = new ColumnDefinition(column);
                         gradResults.ShortParams.Add(mf.calc.ShortAnalysisGradientCalc(s));
-                        gradResults.ScaledHPLCParams.Add(mf.calc.ScaledGradientCalc(col, Calculations.SystemType.HPLC));
-                        gradResults.ScaledUPLCParams.Add(mf.calc.ScaledGradientCalc(col, Calculations.SystemType.UPLC));
+                        gradResults.ScaledHPLCParams.Add(mf.calc.ScaledGradientCalc(column, Calculations.SystemType.HPLC));
+                        gradResults.ScaledUPLCParams.Add(mf.calc.ScaledGradientCalc(column, Calculations.SystemType.UPLC));
                     }
 
                     clv_Results.Groups["lvg_MP"].Tag = gradResults.MaxParams;
@@ -1011,7 +1007,7 @@ namespace Talrelor.DALLENOR
             // unknown solvent name gives 0. For example, with two mappings, 'C' and 'D' give 0.
             if (solvent >= 'A' && solvent - 'A' < mappings.Count)
             {
-                string name = mappings[(int)(solvent - 'A')];
+                string name = mappings[solvent - 'A'];
                 if (name == "Methanol")
                     return entry.CompMeth;
                 if (name == "Acetonitrile")
@@ -1043,18 +1039,18 @@ namespace Talrelor.DALLENOR
 			{
 				// Row layout: time, flow, %A to %D through the output solvent mapping, column
 				// volumes, then fixed values for the last four columns, with Compensate set.
-				object[] row = new object[11];
-				row[0] = ge.Time;
-				row[1] = ge.FlowRate;
-				row[2] = GetMappedSolventComposition(ge, 'A');
-				row[3] = GetMappedSolventComposition(ge, 'B');
-				row[4] = GetMappedSolventComposition(ge, 'C');
-				row[5] = GetMappedSolventComposition(ge, 'D');
-				row[6] = ge.ColumnVolumes;
-				row[7] = 6;     // pr
-				row[8] = 1.0;   // sf
-				row[9] = 2.0;   // sl
-				row[10] = true;    // compensate
+				object[] row = new object[GradientGridView.MaxColumns];
+				row[GradientGridView.TimeColumn] = ge.Time;
+				row[GradientGridView.FlowColumn] = ge.FlowRate;
+				row[GradientGridView.CompAColumn] = GetMappedSolventComposition(ge, 'A');
+				row[GradientGridView.CompBColumn] = GetMappedSolventComposition(ge, 'B');
+				row[GradientGridView.CompCColumn] = GetMappedSolventComposition(ge, 'C');
+				row[GradientGridView.CompDColumn] = GetMappedSolventComposition(ge, 'D');
+				row[GradientGridView.CVColumn] = ge.ColumnVolumes;
+				row[GradientGridView.CurveColumn] = 6;
+				row[GradientGridView.DwellColumn] = 1.0;
+				row[GradientGridView.SlopeColumn] = 2.0;
+				row[GradientGridView.CompGrColumn] = true;    // compensate
 				grt.Rows.Add(row);
 			}
 			foreach (DataGridViewCell c in ggv_Results.SelectedCells)
@@ -1123,10 +1119,10 @@ namespace Talrelor.DALLENOR
         bool HasGradientHold(GradientParameters gp)
         {
             // determine if inserted gradient is a default gradient hold
-            double aq = gp.Entries[0].CompAce + gp.Entries[0].CompMeth;
+            double firstOrganic = gp.Entries[0].CompAce + gp.Entries[0].CompMeth;
             // This needs at least two entries. The totals are compared with exact double equality.
-            double rq = gp.Entries[1].CompAce + gp.Entries[1].CompMeth;
-            return aq == rq;
+            double secondOrganic = gp.Entries[1].CompAce + gp.Entries[1].CompMeth;
+            return firstOrganic == secondOrganic;
         }
 
         void clv_Results_SelectedIndexChanged(object sender, EventArgs e)
@@ -1352,8 +1348,8 @@ namespace Talrelor.DALLENOR
             int ic = -1;
             for (int k = 0; k < colCount; k++)
             {
-                if (isBinary && (k == 4 || k == 5)) continue;   // skip solvents C and D
-                if (!isBinary && k == 7) continue;              // skip column 7
+                if (isBinary && (k == GradientGridView.CompCColumn || k == GradientGridView.CompDColumn)) continue;   // skip solvents C and D
+                if (!isBinary && k == GradientGridView.CurveColumn) continue;  // skip the curve column
                 string s = ggv.Columns[k].HeaderText;   // the column header
                 // Column headers carry line breaks either as a real or an escaped "\n", with or
                 // without spaces around it. All these forms become a single newline in print.
@@ -1362,7 +1358,7 @@ namespace Talrelor.DALLENOR
                 s = s.Replace("\\n", "\n");
                 // ic records the print column that holds the Compensate flag so that column can be
                 // centred after the table is built.
-                if (k == 10)
+                if (k == GradientGridView.CompGrColumn)
                     ic = c;
                 printvalues.SetValue(s, c++, 0);
             }
@@ -1371,12 +1367,12 @@ namespace Talrelor.DALLENOR
                 c = 0;
                 for (int k = 0; k < colCount; k++)
                 {
-                    if (isBinary && (k == 4 || k == 5)) continue;   // skip solvents C and D
-                    if (!isBinary && k == 7) continue;  // skip column 7
+                    if (isBinary && (k == GradientGridView.CompCColumn || k == GradientGridView.CompDColumn)) continue;   // skip solvents C and D
+                    if (!isBinary && k == GradientGridView.CurveColumn) continue;  // skip the curve column
                     DataGridViewCell dgvc = ggv.Rows[i].Cells[k];
                     if (dgvc.Value != null)
                     {
-                        if (k == 10)
+                        if (k == GradientGridView.CompGrColumn)
                             printvalues.SetValue(((bool)dgvc.Value) ? "X" : "", c++, (i + 1));
                         else
                             printvalues.SetValue(dgvc.FormattedValue, c++, (i + 1));
@@ -1413,15 +1409,15 @@ namespace Talrelor.DALLENOR
                 // In HPLC, columns longer than MaxAnalyticalColumnLength may go up to 300; other
                 // HPLC columns go up to 5.0, and UPLC up to 2.0.
                 if (mf.outputPumpStyle.IsHPLC)
-                    f.Maximum = column.Column.LengthMM > MainForm.MaxAnalyticalColumnLength ? 300f : 5.0f;
+                    f.Maximum = (float)(column.Column.LengthMM > MainForm.MaxAnalyticalColumnLength ? MainForm.PrepMaxFlowRate : MainForm.HPLCMaxFlowRate);
                 else
-                    f.Maximum = 2.0f;
+                    f.Maximum = (float)MainForm.UPLCMaxFlowRate;
                 f.SetInitialFlow((float)column.FlowRate);
                 f.TopMost = true;
                 f.ShowDialog();
                 float res = f.result;
                 // A negative result from the dialog leaves the list unchanged.
-                if (res < Math.Ceiling(0.0))
+                if (res < 0)
                 {
                     return;
                 }
@@ -1474,14 +1470,14 @@ namespace Talrelor.DALLENOR
                 var mappings = mf.OutputSolvents;
                 // Solvent columns C and D are shown only when the mapping has three or four
                 // entries. The " \n " in the headers is split into lines when printing.
-                ggv_Results.Columns[4].Visible = mappings.Count > 2;
-                ggv_Results.Columns[5].Visible = mappings.Count > 3;
-                ggv_Results.Columns[2].HeaderText = string.Format("%A \n ({0})", MainForm.LocalSolventName(mappings[0]));
-                ggv_Results.Columns[3].HeaderText = string.Format("%B \n ({0})", MainForm.LocalSolventName(mappings[1]));
-                if (ggv_Results.Columns[4].Visible)
-                    ggv_Results.Columns[4].HeaderText = string.Format("%C \n ({0})", MainForm.LocalSolventName(mappings[2]));
-                if (ggv_Results.Columns[5].Visible)
-                    ggv_Results.Columns[5].HeaderText = string.Format("%D \n ({0})", MainForm.LocalSolventName(mappings[3]));
+                ggv_Results.Columns[GradientGridView.CompCColumn].Visible = mappings.Count > 2;
+                ggv_Results.Columns[GradientGridView.CompDColumn].Visible = mappings.Count > 3;
+                ggv_Results.Columns[GradientGridView.CompAColumn].HeaderText = string.Format("%A \n ({0})", MainForm.LocalSolventName(mappings[0]));
+                ggv_Results.Columns[GradientGridView.CompBColumn].HeaderText = string.Format("%B \n ({0})", MainForm.LocalSolventName(mappings[1]));
+                if (ggv_Results.Columns[GradientGridView.CompCColumn].Visible)
+                    ggv_Results.Columns[GradientGridView.CompCColumn].HeaderText = string.Format("%C \n ({0})", MainForm.LocalSolventName(mappings[2]));
+                if (ggv_Results.Columns[GradientGridView.CompDColumn].Visible)
+                    ggv_Results.Columns[GradientGridView.CompDColumn].HeaderText = string.Format("%D \n ({0})", MainForm.LocalSolventName(mappings[3]));
             }
             catch (Exception)
             {

@@ -531,13 +531,13 @@ namespace Talrelor.DALLENOR
                 }
             }
 
-            PrintDialog pprintd = new PrintDialog();
+            PrintDialog printDialog = new PrintDialog();
             // The document is built in full before the dialog opens; if the dialog is not
             // confirmed with OK, nothing is printed.
-            DialogResult DRprintd = pprintd.ShowDialog();
-            if (DRprintd == DialogResult.OK)
+            DialogResult result = printDialog.ShowDialog();
+            if (result == DialogResult.OK)
             {
-                pd.PrinterSettings = pprintd.PrinterSettings;
+                pd.PrinterSettings = printDialog.PrinterSettings;
                 pd.Print();
             }
             resultsTitleFont.Dispose();
@@ -549,20 +549,19 @@ namespace Talrelor.DALLENOR
         {
             // Grid columns 0 to 6 are considered. A binary pump drops 4 and 5 (%C and %D), leaving
             // 5 printed columns; otherwise all 7 are printed.
-            const int numColsQ = 6; // Q fields
-            int numCols = numColsQ + 1;
-            int numCols2 = numCols;
+            int numCols = GradientGridView.CVColumn + 1;
+            int printCols = numCols;
             if(isBinary)
-                numCols2 -= 2; 
+                printCols -= 2; 
 
-            Array data = Array.CreateInstance(typeof(string), numCols2, ggv.Rows.Count + 1);
+            Array data = Array.CreateInstance(typeof(string), printCols, ggv.Rows.Count + 1);
 
             int dataCol = 0;
             for (int col = 0; col < numCols; col++)
             {
-                if (isBinary && (col == 4 || col == 5))
+                if (isBinary && (col == GradientGridView.CompCColumn || col == GradientGridView.CompDColumn))
                     continue;
-                if (!isBinary && col == 7)
+                if (!isBinary && col == GradientGridView.CurveColumn)
                     continue;
                 string data0 = ggv.Columns[col].HeaderText;
                 // The order matters: the spaced forms must be replaced before the bare "\\n", or
@@ -580,9 +579,9 @@ namespace Talrelor.DALLENOR
                 dataCol = 0;
                 for (int j = 0; j < numCols; j++)
                 {
-                    if (isBinary && (j == 4 || j == 5))
+                    if (isBinary && (j == GradientGridView.CompCColumn || j == GradientGridView.CompDColumn))
                         continue;
-                    if (!isBinary && j == 7)
+                    if (!isBinary && j == GradientGridView.CurveColumn)
                         continue;
                     DataGridViewCell dgvc = ggv.Rows[i].Cells[j];
                     // A null cell is not written and does not advance dataCol, so the values after
@@ -695,7 +694,7 @@ namespace Talrelor.DALLENOR
             List<String> outputSolvents = mf.OutputSolvents;
             // 'A' to 'D' map to indices 0 to 3 in mf.OutputSolvents. An index outside the list or
             // an unknown solvent name yields 0.
-            int solventIndex = (int)solvent - (int)'A';
+            int solventIndex = solvent - 'A';
 
             if (solventIndex >= 0 && solventIndex < outputSolvents.Count)
             {
@@ -727,37 +726,37 @@ namespace Talrelor.DALLENOR
                 // The 11 values must follow the column order of the GradientRow table. Two rows
                 // with equal flow and composition, at time 0 and at RunTime, form the isocratic
                 // hold.
-                object[] nr = new object[11];
-                nr[0] = 0;
-                nr[1] = gp.FlowRate;
-                nr[2] = GetMappedIsocraticComposition('A');
-                nr[3] = GetMappedIsocraticComposition('B');
-                nr[4] = GetMappedIsocraticComposition('C');
-                nr[5] = GetMappedIsocraticComposition('D');
-                nr[6] = 0;
-                nr[7] = 6;
-                nr[8] = 0;
-                nr[9] = 0;
-                nr[10] = true;
+                object[] nr = new object[GradientGridView.MaxColumns];
+                nr[GradientGridView.TimeColumn] = 0;
+                nr[GradientGridView.FlowColumn] = gp.FlowRate;
+                nr[GradientGridView.CompAColumn] = GetMappedIsocraticComposition('A');
+                nr[GradientGridView.CompBColumn] = GetMappedIsocraticComposition('B');
+                nr[GradientGridView.CompCColumn] = GetMappedIsocraticComposition('C');
+                nr[GradientGridView.CompDColumn] = GetMappedIsocraticComposition('D');
+                nr[GradientGridView.CVColumn] = 0;
+                nr[GradientGridView.CurveColumn] = 6;
+                nr[GradientGridView.DwellColumn] = 0;
+                nr[GradientGridView.SlopeColumn] = 0;
+                nr[GradientGridView.CompGrColumn] = true;
                 dt.Rows.Add(nr);
 
-                nr = new object[11];
-                nr[0] = gp.RunTime;
-                nr[1] = gp.FlowRate;
-                nr[2] = GetMappedIsocraticComposition('A');
-                nr[3] = GetMappedIsocraticComposition('B');
-                nr[4] = GetMappedIsocraticComposition('C');
-                nr[5] = GetMappedIsocraticComposition('D');
+                nr = new object[GradientGridView.MaxColumns];
+                nr[GradientGridView.TimeColumn] = gp.RunTime;
+                nr[GradientGridView.FlowColumn] = gp.FlowRate;
+                nr[GradientGridView.CompAColumn] = GetMappedIsocraticComposition('A');
+                nr[GradientGridView.CompBColumn] = GetMappedIsocraticComposition('B');
+                nr[GradientGridView.CompCColumn] = GetMappedIsocraticComposition('C');
+                nr[GradientGridView.CompDColumn] = GetMappedIsocraticComposition('D');
                 // Column volumes = flow × time / V0, e.g. FlowRate 0.5, RunTime 4, V0 0.2 gives
                 // 10.
-                nr[6] = gp.FlowRate * gp.RunTime / gp.Column.V0;
-                nr[7] = 6;
-                nr[8] = 0;
-                nr[9] = 0;
-                nr[10] = true;
+                nr[GradientGridView.CVColumn] = gp.FlowRate * gp.RunTime / gp.Column.V0;
+                nr[GradientGridView.CurveColumn] = 6;
+                nr[GradientGridView.DwellColumn] = 0;
+                nr[GradientGridView.SlopeColumn] = 0;
+                nr[GradientGridView.CompGrColumn] = true;
                 dt.Rows.Add(nr);
-                foreach (DataGridViewCell dgv in ggv.SelectedCells)
-                    dgv.Selected = false;
+                foreach (DataGridViewCell cell in ggv.SelectedCells)
+                    cell.Selected = false;
                 // AcceptChanges leaves both rows in the Unchanged state.
                 dt.AcceptChanges();
             }
@@ -777,17 +776,17 @@ namespace Talrelor.DALLENOR
                 List<string> solvents = mf.OutputSolvents;
 
                 // %C and %D are shown only when there are at least three or four output solvents.
-                ggv_Results.Columns[4].Visible = solvents.Count > 2;
-                ggv_Results.Columns[5].Visible = solvents.Count > 3;
+                ggv_Results.Columns[GradientGridView.CompCColumn].Visible = solvents.Count > 2;
+                ggv_Results.Columns[GradientGridView.CompDColumn].Visible = solvents.Count > 3;
 
                 // At least two solvents are required; with fewer, the index exception is swallowed
                 // below and the remaining headers keep their designer text.
-                ggv_Results.Columns[2].HeaderText = string.Format("%A \n ({0})", MainForm.LocalSolventName(solvents[0]));
-                ggv_Results.Columns[3].HeaderText = string.Format("%B \n ({0})", MainForm.LocalSolventName(solvents[1]));
-                if (ggv_Results.Columns[4].Visible)
-                    ggv_Results.Columns[4].HeaderText = string.Format("%C \n ({0})", MainForm.LocalSolventName(solvents[2]));
-                if (ggv_Results.Columns[5].Visible)
-                    ggv_Results.Columns[5].HeaderText = string.Format("%D \n ({0})", MainForm.LocalSolventName(solvents[3]));
+                ggv_Results.Columns[GradientGridView.CompAColumn].HeaderText = string.Format("%A \n ({0})", MainForm.LocalSolventName(solvents[0]));
+                ggv_Results.Columns[GradientGridView.CompBColumn].HeaderText = string.Format("%B \n ({0})", MainForm.LocalSolventName(solvents[1]));
+                if (ggv_Results.Columns[GradientGridView.CompCColumn].Visible)
+                    ggv_Results.Columns[GradientGridView.CompCColumn].HeaderText = string.Format("%C \n ({0})", MainForm.LocalSolventName(solvents[2]));
+                if (ggv_Results.Columns[GradientGridView.CompDColumn].Visible)
+                    ggv_Results.Columns[GradientGridView.CompDColumn].HeaderText = string.Format("%D \n ({0})", MainForm.LocalSolventName(solvents[3]));
             }
             catch (Exception) { }
         }
@@ -829,21 +828,21 @@ namespace Talrelor.DALLENOR
                 FlowChangeDialog fcd = new FlowChangeDialog();
                 fcd.Precision = mf.toPump.FlowPrecision;
                 if(mf.outputPumpStyle.IsHPLC)
-                    fcd.Maximum = csp.Column.LengthMM > MainForm.MaxAnalyticalColumnLength ? 300 : 5;
+                    fcd.Maximum = (float)(csp.Column.LengthMM > MainForm.MaxAnalyticalColumnLength ? MainForm.PrepMaxFlowRate : MainForm.HPLCMaxFlowRate);
                 else
-                    fcd.Maximum = 2;
+                    fcd.Maximum = (float)MainForm.UPLCMaxFlowRate;
                 fcd.SetInitialFlow((float)csp.FlowRate);
                 fcd.TopMost = true;
                 fcd.ShowDialog();
 
                 float flowResult = fcd.result;
-                // Math.Ceiling(0.0) is 0, so any negative result returns without adding a row.
-                if (flowResult < Math.Ceiling(0.0))
+                // Any negative result returns without adding a row.
+                if (flowResult < 0)
                 {
                     return;
                 }
 
-                CalcSysParams s = mf.calc.ScaledIsoCalc(csp.Column, (double)flowResult);
+                CalcSysParams s = mf.calc.ScaledIsoCalc(csp.Column, flowResult);
                 if (s.Invalid)
                 {
                     string errorMessage = Resources.GetString("msg_PressureTooHigh");

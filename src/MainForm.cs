@@ -36,9 +36,9 @@ namespace Talrelor.DALLENOR
         /// Longest analytical HPLC column (mm); longer ones are preparative and may run up to 300 mL/min.
         /// </summary>
         public const double MaxAnalyticalColumnLength = 300;
-        private const double UPLCMaxFlowRate = 2.0;
-        private const double HPLCMaxFlowRate = 5.0;
-        private const double PrepMaxFlowRate = 300.0;
+        public const double UPLCMaxFlowRate = 2.0;
+        public const double HPLCMaxFlowRate = 5.0;
+        public const double PrepMaxFlowRate = 300.0;
         // UPLC pressure range of the output system, in psi as the panel's designer range
         private const double UPLCMinPressurePsi = 5000;
         private const double UPLCMaxPressurePsi = 15000;
