@@ -142,10 +142,10 @@ namespace Talrelor.DALLENOR
 		{
 			// Set the tool tips showing mini/max values
 			dwellVolume.ToolTip = string.Format(Resources.GetString("Tag_DwellVolume"),
-				Convert.ToSingle(dwellVolume.Minimum, DallenorResources.NumericFormat), Convert.ToSingle(dwellVolume.Maximum, DallenorResources.NumericFormat));
+				dwellVolume.Minimum, dwellVolume.Maximum);
 
 			injectionVolume.ToolTip = string.Format(Resources.GetString("Tag_InjectionVolume"),
-				Convert.ToSingle(injectionVolume.Minimum, DallenorResources.NumericFormat), Convert.ToSingle(injectionVolume.Maximum, DallenorResources.NumericFormat));
+				injectionVolume.Minimum, injectionVolume.Maximum);
 		}
 
 		private void consoleLabel6_Click(object sender, EventArgs e)
@@ -507,29 +507,27 @@ namespace Talrelor.DALLENOR
 				// typed length is saved as typed.
 				xtw.WriteStartElement("HPLC");
 
-				string s;
-
 				// Write the strings, as inteprteted in this locale
 
 				// Order the same as XSD
 				xtw.WriteElementString("ColumnLength",
-					s = LocalDecimalString(this.columnLength.Text, true));
+					LocalDecimalString(this.columnLength.Text, true));
 
 				xtw.WriteElementString("ColumnDiameter",
-					s = LocalDecimalString(this.columnDiameter.Text, true));
+					LocalDecimalString(this.columnDiameter.Text, true));
 
 				xtw.WriteElementString("ParticleSize",
-					s = LocalDecimalString(this.particleSize.Text, true));
+					LocalDecimalString(this.particleSize.Text, true));
 				
 				// Visibility decides inclusion. Output mode drops the injection volume, and the
 				// dwell volume is dropped outside gradient mode or in toScale output.
 				if (this.injectionVolume.Visible)
 					xtw.WriteElementString("InjectionVolume",
-					s = LocalDecimalString(this.injectionVolume.Text, true));
+					LocalDecimalString(this.injectionVolume.Text, true));
 
 				if (this.dwellVolume.Visible)
 					xtw.WriteElementString("DwellVolume",
-					s = LocalDecimalString(this.dwellVolume.Text, true));
+					LocalDecimalString(this.dwellVolume.Text, true));
 
 				xtw.WriteEndElement();
 			}
@@ -655,11 +653,7 @@ namespace Talrelor.DALLENOR
 
 		private void columnLength_SelectedValueChanged(object sender, System.EventArgs e)
 		{
-			if (OutputMode)
-			{
-				string s = Convert.ToString(columnLength.SelectedValue);
-			}
-			else
+			if (!OutputMode)
 			{
 				if (OnDataModified != null)
 				{

@@ -113,12 +113,12 @@ namespace Talrelor.DALLENOR
         {
             injectionVolume.ToolTip = string.Format(
                 Resources.GetString("Tag_InjectionVolume"),
-                Convert.ToSingle(injectionVolume.Minimum, DallenorResources.NumericFormat),
-                Convert.ToSingle(injectionVolume.Maximum, DallenorResources.NumericFormat));
+                injectionVolume.Minimum,
+                injectionVolume.Maximum);
 
             dwellVolume.ToolTip = string.Format(Resources.GetString("Tag_UPLCDwellVolume"),
-                (Convert.ToSingle(dwellVolume.Minimum, DallenorResources.numericFormat)),
-                (Convert.ToSingle(dwellVolume.Maximum, DallenorResources.numericFormat)));
+                dwellVolume.Minimum,
+                dwellVolume.Maximum);
         }
 
         /// <summary>
@@ -166,8 +166,8 @@ namespace Talrelor.DALLENOR
                 Math.Ceiling(maxPressure.Minimum), Math.Floor(maxPressure.Maximum), MainForm._PressureUnits));
 
             dwellVolume.ToolTip = string.Format(Resources.GetString("Tag_UPLCDwellVolume"),
-                Convert.ToSingle(dwellVolume.Minimum, DallenorResources.numericFormat), 
-                Convert.ToSingle(dwellVolume.Maximum, DallenorResources.numericFormat));
+                dwellVolume.Minimum, 
+                dwellVolume.Maximum);
         }
 
         /// <summary>
@@ -406,15 +406,13 @@ namespace Talrelor.DALLENOR
                     particleSize.SelectedIndex = particleSize.FindStringExact(LocalDecimalString(node.SelectSingleNode("ParticleSize").InnerText, false));
                     if (injectionVolume.Visible) injectionVolume.Text = LocalDecimalString(node.SelectSingleNode("InjectionVolume").InnerText, false);
                     double pressure = 0;
-                    string s;
                     try
                     {
-                        s = node.SelectSingleNode("MaxPressure").InnerText;
                         // The file holds pressure divided by _PressureFactor, so reading
                         // multiplies it back. For example, 1000 stored with a factor of 14.5 shows
                         // as 14500. A missing or unparsable element leaves 0. double.Parse uses
                         // the current culture here.
-                        pressure = double.Parse(s) * mainForm._PressureFactor;
+                        pressure = double.Parse(node.SelectSingleNode("MaxPressure").InnerText) * mainForm._PressureFactor;
                     }
                     catch (Exception) { }
                     // The cast truncates, so 14499.9 shows as 14499.
@@ -482,17 +480,17 @@ namespace Talrelor.DALLENOR
             string strColLength = columnLength.GetItemText(columnLength.SelectedItem);
             string strColParticle = particleSize.GetItemText(particleSize.SelectedItem);
             double columnLengthmm = 0;
-            double columnPaticlemm = 0;
+            double columnParticleUm = 0;
 
             if (double.TryParse(strColLength, System.Globalization.NumberStyles.Float, DallenorResources.NumericFormat, out columnLengthmm) &&
-                double.TryParse(strColParticle, System.Globalization.NumberStyles.Float, DallenorResources.NumericFormat, out columnPaticlemm))
+                double.TryParse(strColParticle, System.Globalization.NumberStyles.Float, DallenorResources.NumericFormat, out columnParticleUm))
             {
                 // A zero particle size would divide by zero, so the label is blanked instead.
-                if (columnPaticlemm > 0)
+                if (columnParticleUm > 0)
                 {
                     // With length in mm and particle size in µm, the factor 1000 makes the ratio
                     // unitless: 50 / 1.7 * 1000 ≈ 29412.
-                    double ldp = columnLengthmm / columnPaticlemm * 1000;
+                    double ldp = columnLengthmm / columnParticleUm * 1000;
                     ldpRatio.Text = string.Format(Resources.GetString("lbl_LDP_Ratio"), ldp);
                 }
                 else ldpRatio.Text = "";
