@@ -241,7 +241,7 @@ namespace Talrelor.DALLENOR
 						// parse the file name for the instrument - make sure to match just
 						// the portion between the dash (-) and the period (.)
 						// look for the string that has "ACQ-BSM" or other variations
-						string[] splits = validationSchema.Split(new char[]{Convert.ToChar("-")});
+						string[] splits = validationSchema.Split(new char[]{'-'});
 
 						// change the name based on the htmlname
 						if (splits[0]=="DallenorBSM")
@@ -352,8 +352,7 @@ namespace Talrelor.DALLENOR
 			else if (!Double.TryParse(this.Text, NumberStyles.Any, DallenorResources.NumericFormat, out val))
 				val = 0;
 
-			float ret = (float)val;
-			return ret;
+			return (float)val;
 
 		}
 
@@ -514,8 +513,7 @@ namespace Talrelor.DALLENOR
 					return OffText;
 
 				string fmt = string.Format("F{0}", decimalPlaces);
-				string ret = val.ToString(fmt, System.Globalization.NumberFormatInfo.InvariantInfo);
-				return ret;
+				return val.ToString(fmt, System.Globalization.NumberFormatInfo.InvariantInfo);
 
 			}
 			set
@@ -535,8 +533,7 @@ namespace Talrelor.DALLENOR
 					else if (!Double.TryParse(value, NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out val))
 						val = 0;
 
-					float fVal = (float)val;
-					Value = fVal;
+					Value = (float)val;
 
 				}
 

@@ -154,7 +154,7 @@ namespace Talrelor.DALLENOR
 			ValidateChildren();
 			if (ctb_FlowRate.HasError)
 				return;
-			result = (float)ctb_FlowRate.Value;
+			result = ctb_FlowRate.Value;
 			this.Close();
 		}
 
